@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Dorvivo.Model;
+
+namespace Dorvivo.Pages
+{
+    public partial class Jobs : System.Web.UI.Page
+    {
+        private sealed class JobModel
+        {
+            public int jobID = 0;
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            Jobs2 job = new Jobs2();
+            GridView1.DataSource = job.Get_jobs;
+            GridView1.DataBind();
+
+        }
+
+        protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (HttpContext.Current.User.Identity.IsAuthenticated)
+            {
+                HttpCookie cookie = Request.Cookies["User"];
+                if (cookie.Values["Who"].Equals("CompanyUser"))
+                {
+                    Response.Redirect("~/author/cant_access.aspx");
+                }
+                else if (cookie.Values["Who"].Equals("Employee"))
+                {
+                    Response.Redirect("~/author/alreadyEmp.aspx");
+                }
+                else if (cookie.Values["Who"].Equals("JobSeekerUser"))
+                {
+                    GridViewRow grd = GridView1.SelectedRow;
+                    HiddenField f = (HiddenField)GridView1.Rows[grd.DataItemIndex].FindControl("HiddenField1");
+                    JobModel model = new JobModel();
+                    model.jobID = int.Parse(f.Value.ToString());
+                    Db_Connection dc = new Db_Connection();
+                    Jobs2 job = dc.Jobs2.SingleOrDefault(j => j.id == model.jobID);
+                    Session["this_job"] = job;
+                    Response.Redirect("~/author/detailsJob.aspx?tj=" + Session["this_job"]);
+                }
+            }
+            else
+            {
+                Response.Redirect("~/Login/Log_In.aspx");
+            }
+
+        }
+    }
+}

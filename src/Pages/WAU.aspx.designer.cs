@@ -1,0 +1,6 @@
+namespace Dorvivo.Pages {
+    
+    
+    public partial class WAU {
+    }
+}

@@ -1,0 +1,103 @@
+using Dorvivo.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace Dorvivo.Registration
+{
+    public partial class UploadCvs : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string id = Request.QueryString["id"];
+            Session["id"] = id;
+
+           
+        }
+
+        protected void btnSaveCvs_Click(object sender, EventArgs e)
+        {
+            Db_Connection db = new Db_Connection();
+            JobSeeker jobseeker = new JobSeeker();
+
+            string seekID = (string)Session["id"];
+            int seeker = 0;
+
+            if (Int32.TryParse(seekID, out seeker))
+            {
+               jobseeker= db.JobSeekers.SingleOrDefault(jj => jj.id == seeker);
+
+                //email
+                string[] chark = jobseeker.Email.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+
+                if (FileUpload.HasFile)
+                {
+                    //check type of file
+
+                    string extention = System.IO.Path.GetExtension(FileUpload.FileName);
+
+                    string extention_type = "";
+
+
+                    switch (extention.ToLower())
+                    {
+                        case ".doc":
+                            {
+                                extention_type = ".doc";
+                                break;
+                            }
+                        case ".docx":
+                            {
+                                extention_type = ".docx";
+                                break;
+                            }
+                        case ".pdf":
+                            {
+                                extention_type = ".pdf";
+                                break;
+                            }
+                        case ".jpeg":
+                            {
+                                extention_type = ".jpeg";
+                                break;
+                            }
+                        case ".jpg":
+                            {
+                                extention_type = ".jpg";
+                                break;
+                            }
+
+                        case ".png":
+                            {
+                                extention_type = ".png";
+                                break;
+                            }
+                        default:
+                            {
+                                break;
+                            }
+                    }
+                    
+                    string fileName = FileUpload.FileName.Replace(FileUpload.FileName, chark[0].ToString());
+                    fileName = fileName + extention_type;
+
+                    FileUpload.SaveAs(Server.MapPath("~/upload/jobseeker/" + fileName));
+
+                    CV cv = new CV();
+                    cv.FileName = fileName;
+                    cv.JobSeekerID = jobseeker.id;
+
+                    db.CVs.Add(cv);
+                    db.SaveChanges();
+
+                    List<CV> cvs = db.CVs.Where(ss => ss.JobSeekerID == jobseeker.id).ToList();
+                    GridView_Cvs.DataSource = cvs;
+                    GridView_Cvs.DataBind();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Dorvivo.Model;
+
+namespace Dorvivo.TelviniaApp.empPages
+{
+    public partial class ViewCourses : System.Web.UI.Page
+    {
+        private sealed class CourseModel
+        {
+            public int CourseID = 0;
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            int id = 0;
+            HttpCookie cookie = Request.Cookies["User"];
+            if (Int32.TryParse(cookie.Values["id"].ToString(), out id))
+            {
+                    Attandance_Courses atCourse = new Attandance_Courses();
+                    List<Attandance_Courses> userAttendCourses = new List<Attandance_Courses>();
+                    userAttendCourses = atCourse.GetCourses(id);
+                    if (userAttendCourses.Count > 0)
+                    {
+                        GridViewCourses.DataSource = userAttendCourses;
+                        GridViewCourses.DataBind();
+                    }
+                    else
+                    {
+                        lblError.Text = "لا يوجد دورات تدريبية لك";
+                        PanelErr.Visible = true;
+                    }
+            }
+        }
+
+        protected void GridViewCourses_SelectedIndexChanged(object sender, EventArgs e)
+        {
+                Db_Connection db = new Db_Connection();
+                GridViewRow grd = GridViewCourses.SelectedRow;
+                HiddenField hf = (HiddenField)GridViewCourses.Rows[grd.DataItemIndex].FindControl("HiddenField1");
+                CourseModel model = new CourseModel();
+                model.CourseID = 0;
+                Session["CourseID"] = model.CourseID;
+                if (Int32.TryParse(hf.Value.ToString(), out model.CourseID))
+                {
+                    lblCourseId.Text = model.CourseID.ToString();
+                    Cours c = db.Courses.Single(cur => cur.CourseID == model.CourseID);
+                    txtCourseName.Text = c.name;
+                    txtDescribe.Text = c.subjects;
+
+                    List<AttachmentsCourse2> fileUpload = db.AttachmentsCourse2.Where(attach => attach.CourseID == model.CourseID).ToList();
+                    GridViewFilesCourse.DataSource = fileUpload;
+                    GridViewFilesCourse.DataBind();
+
+                    ListView1.DataSource = fileUpload;
+                    ListView1.DataBind();
+
+                    Panel_viewControls.Visible = true;
+                }
+        }
+
+        protected void GridViewFilesCourse_RowCommand(object sender, GridViewCommandEventArgs e)
+        {
+            Response.Clear();
+            Response.ContentType = "application/octet-stream";
+            Response.AppendHeader("Content-Disposition", "attachmentFile=" + e.CommandArgument);
+            Response.TransmitFile("http://lessons-admin.example/Lessons/" + e.CommandArgument);
+            Response.End();
+        }
+
+        protected void btnUpdate_Click(object sender, EventArgs e)
+        {
+            Attandance_Courses atCourse = new Attandance_Courses();
+            int id = 0;
+            HttpCookie cookie = Request.Cookies["User"];
+            if (Int32.TryParse(cookie.Values["id"].ToString(), out id))
+            {
+                atCourse.Attandance_Course = true;
+                atCourse.Benefits = txtUsefull.Text;
+                atCourse.EmpComment = txtEmpComment.Text;
+                atCourse.EmpID = id;
+                atCourse.CourseID = Convert.ToInt32(lblCourseId.Text);
+                atCourse.forView = false;
+
+                atCourse.updateAttandanceCourses(atCourse);
+            }
+
+            Attandance_Courses atCours = new Attandance_Courses();
+            List<Attandance_Courses> userAttCourses = new List<Attandance_Courses>();
+            userAttCourses = atCours.GetCourses(id);
+            if (userAttCourses.Count > 0)
+            {
+                GridViewCourses.DataSource = userAttCourses;
+                GridViewCourses.DataBind();
+            }
+            else
+            {
+                lblError.Text = "لا يوجد دورات تدريبية لك";
+                PanelErr.Visible = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dorvivo.TelviniaApp.empPages {
+    
+    
+    public partial class View_Messages {
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.Script.Serialization;
+using System.Web.Script.Services;
+using System.ComponentModel;
+using System.Web.Services;
+using Dorvivo.Model;
+using System.Data.SqlClient;
+
+namespace Dorvivo
+{
+    [WebService(Namespace = "http://tempuri.org/")]
+    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+    [System.Web.Script.Services.ScriptService]
+    [ToolboxItem(false)]
+    public class TelviniaWebServices : System.Web.Services.WebService
+    {
+
+        [WebMethod]
+        public void SendChat(Chat_Emp_Com chat)
+
+        {
+            SqlCommand cmd = new SqlCommand("insert_Chat", ConnectionDb.OpenConnection());
+            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            cmd.Parameters.AddWithValue("@EmpID", chat.EmpID);
+            cmd.Parameters.AddWithValue("@CompanyID", chat.CompanyID);
+            cmd.Parameters.AddWithValue("@SenderID", chat.SenderID);
+            cmd.Parameters.AddWithValue("@message", chat.message);
+            cmd.Parameters.AddWithValue("@sentTime", chat.sentTime);
+            cmd.Parameters.AddWithValue("@sentDate", chat.sentDate);
+            cmd.ExecuteNonQuery();
+            ConnectionDb.CloseConnection();
+
+        }
+
+
+        [WebMethod]
+        public void GetChat(int empID ,int CompanyID)
+        {
+            SqlCommand cmd = new SqlCommand("getChat", ConnectionDb.OpenConnection());
+            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            cmd.Parameters.AddWithValue("@EmpID", empID);
+            cmd.Parameters.AddWithValue("@CompanyID", CompanyID);
+
+            List<Chat_Emp_Com> c = new List<Chat_Emp_Com>();
+
+            SqlDataReader dr = cmd.ExecuteReader();
+            while (dr.Read())
+            {
+                Chat_Emp_Com p = new Chat_Emp_Com();
+                p.message = dr["message"].ToString();
+                p.CompanyID = Convert.ToInt32( dr ["CompanyID"].ToString());
+                p.EmpID = Convert.ToInt32(dr["EmpID"].ToString());
+                p.Sender = dr["Sender"].ToString();
+                p.sentDate = dr["sentDate"].ToString();
+                p.sentTime = dr["sentTime"].ToString();
+                c.Add(p);
+
+            }
+            JavaScriptSerializer serializerdevice = new JavaScriptSerializer();
+            Context.Response.Write(serializerdevice.Serialize(c));
+            ConnectionDb.CloseConnection();
+        
+        }
+
+    }
+}

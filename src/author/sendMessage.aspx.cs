@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Dorvivo.Model;
+
+namespace Dorvivo.author
+{
+    public partial class send_message : System.Web.UI.Page
+    {
+        public int jobseekerID = 0;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            HttpCookie myCookie = Request.Cookies["User"];
+            if (myCookie != null)
+            {
+                int.TryParse(myCookie.Values["id"].ToString(), out jobseekerID);
+            }
+            //Check if don't have any cookie then redirect to the login page.
+            else {
+                Response.Redirect("../Login/Log_In.aspx");
+            }
+        }
+
+        protected void btnSaveMessage_Click(object sender, EventArgs e)
+        {
+
+            MessagesJobseekersManagement newMessage = new MessagesJobseekersManagement();
+            Db_Connection db = new Db_Connection();
+            if (this.Page.IsValid)
+            {
+                if (FileUpload.HasFile)
+                {
+                    if (FileUpload.FileBytes.Length < 4000000)
+                    {
+
+                        HttpPostedFile file1 = FileUpload.PostedFile;
+                        string fileName1 = Path.GetFileName(file1.FileName);
+                        string fileExtention1 = Path.GetExtension(fileName1);
+                        int fileSize1 = file1.ContentLength;
+                        Stream fs = file1.InputStream;
+                        BinaryReader br = new BinaryReader(fs);
+                        byte[] byteee = br.ReadBytes((Int32)fs.Length);
+                        newMessage.active = false;
+                        newMessage.JobSeekerID = jobseekerID;
+                        newMessage.dateSent = DateTime.Now.Date;
+                        newMessage.fileName = file1.FileName;
+                        newMessage.message = txtMessage.Text;
+                        newMessage.sender = "jobseeker";
+                        newMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                        newMessage.uploadFile = byteee;
+                        db.MessagesJobseekersManagements.Add(newMessage);
+                        db.SaveChanges();
+                        lblSuccess.Text = "تم الأرسال بنجاح";
+                        lblSuccess.Visible = true;
+                    }
+                    else
+                    {
+                        lblError.Text = "لا يجوز رفع ملف مساحته 4 ميجا بايت او اكثر";
+                        lblError.Visible = true;
+                    }
+                }
+                else
+                {
+                    newMessage.active = false;
+                    newMessage.JobSeekerID = jobseekerID;
+                    newMessage.dateSent = DateTime.Now.Date;
+                    newMessage.message = txtMessage.Text;
+                    newMessage.sender = "jobseeker";
+                    newMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                    db.MessagesJobseekersManagements.Add(newMessage);
+                    db.SaveChanges();
+                    lblSuccess.Text = "تم الأرسال بنجاح";
+                    lblSuccess.Visible = true;
+                }
+
+            }
+        }
+
+    }
+}

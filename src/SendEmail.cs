@@ -10,7 +10,7 @@ namespace Dorvivo
             MailMessage mail = new MailMessage("it.sender@mail.example", "it.sender@mail.example");
             mail.Subject = "Telvinia active E-mail";
             mail.Body = body;
-            SmtpClient smtpServer = new SmtpClient("smtp.gmail.com", 587);
+            SmtpClient smtpServer = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587);
             smtpServer.Credentials = new NetworkCredential("it.sender@mail.example", "PASSWORD_PLACEHOLDER");
             smtpServer.EnableSsl = true;
             smtpServer.Send(mail);
@@ -19,7 +19,7 @@ namespace Dorvivo
 
         public static void send_activion_mail(string toMail, string subject ,string body)
         {
-            SmtpClient smtpServer = new SmtpClient("smtp.gmail.com", 587);
+            SmtpClient smtpServer = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587);
             smtpServer.Credentials = new NetworkCredential("site.noreply@mail.example", "PASSWORD_PLACEHOLDER");
             smtpServer.EnableSsl = true;
 
@@ -33,11 +33,10 @@ namespace Dorvivo
         {
             SmtpClient smtp = new SmtpClient()
             {
-                Host = "smtp.gmail.com",
+                Host = System.Configuration.ConfigurationManager.AppSettings["SmtpHost"],
                 Port = 587,
                 EnableSsl = true,
                 DeliveryMethod = SmtpDeliveryMethod.Network,
-                UseDefaultCredentials = true,
                 Credentials = new NetworkCredential("confirm.sender@mail.example", "PASSWORD_PLACEHOLDER")
             };
 

@@ -1,0 +1,11 @@
+using System;
+
+namespace Dorvivo.MasterPages
+{
+    public partial class MainPage : System.Web.UI.MasterPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dorvivo.MasterPages
+{
+    public partial class MainPage
+    {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+    }
+}

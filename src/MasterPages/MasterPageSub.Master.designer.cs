@@ -1,0 +1,15 @@
+namespace Dorvivo.MasterPages
+{
+    public partial class MasterPageSub
+    {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+        protected global::System.Web.UI.WebControls.HyperLink btnAddJob;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+    }
+}

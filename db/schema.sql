@@ -4,7 +4,7 @@ CREATE TABLE Company (
   CompanyID INT AUTO_INCREMENT PRIMARY KEY,
   ContactPreson VARCHAR(255), Email VARCHAR(255), PassWord VARCHAR(255),
   Active BOOLEAN, logged_in BOOLEAN, activation_Code INT,
-  CompanyName VARCHAR(255), CompanyKind VARCHAR(255), TheBusiness VARCHAR(255), Describe TEXT,
+  CompanyName VARCHAR(255), CompanyKind VARCHAR(255), TheBusiness VARCHAR(255), `Describe` TEXT,
   Phone VARCHAR(50), City VARCHAR(255), Nationality VARCHAR(255),
   NumberBranches INT, NumberSaudis INT, CommercialRecordNum VARCHAR(255), NumberWorkHour INT,
   CompanyLogo VARCHAR(255)
@@ -36,7 +36,7 @@ CREATE TABLE Login (
 
 CREATE TABLE Jobs2 (
   id INT AUTO_INCREMENT PRIMARY KEY,
-  CompanyID INT NOT NULL, Name VARCHAR(255), Describe TEXT, salary VARCHAR(255), tasks TEXT,
+  CompanyID INT NOT NULL, Name VARCHAR(255), `Describe` TEXT, salary VARCHAR(255), tasks TEXT,
   city VARCHAR(255), date DATETIME, Active BOOLEAN, rejectManage BOOLEAN, activeStr VARCHAR(255),
   EmployeeID INT
 );

@@ -22,6 +22,7 @@ namespace Dorvivo.Model
         public int? EmployeeID { get; set; }
 
         // the jobs the management approved
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped]
         public List<Jobs2> Get_jobs
         {
             get { return new Db_Connection().Jobs2.Where(j => j.Active == true).ToList(); }

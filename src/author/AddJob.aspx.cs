@@ -23,11 +23,11 @@ namespace Dorvivo.author
 
                     if (userType == "Employee")
                     {
-                        Response.Redirect("~/author/errorPage.aspx");
+                        Response.Redirect("~/Pages/errorPage.aspx");
                     }
                     else if (userType == "JobSeekerUser")
                     {
-                        Response.Redirect("~/author/errorPage.aspx");
+                        Response.Redirect("~/Pages/errorPage.aspx");
                     }
                 }
 
@@ -61,7 +61,7 @@ namespace Dorvivo.author
                     db.Jobs2.Add(jo);
                     db.SaveChanges();
 
-                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, typeof(System.Web.UI.Page), "redirectJS", "setTimeout(function() { alert('إدارة الموقع تراجع الطلب ويتم نٌشره خلال 24 ساعة'); window.location.replace('Jobs.aspx') }, 3000);", true);
+                    System.Web.UI.ScriptManager.RegisterClientScriptBlock(this, typeof(System.Web.UI.Page), "redirectJS", "setTimeout(function() { alert('إدارة الموقع تراجع الطلب ويتم نٌشره خلال 24 ساعة'); window.location.replace('../Pages/Jobs.aspx') }, 3000);", true);
 
                 }
       

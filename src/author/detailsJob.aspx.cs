@@ -28,7 +28,7 @@ namespace Dorvivo.author
                 }
                 else
                 {
-                    Response.Redirect("~/author/Jobs.aspx");
+                    Response.Redirect("~/Pages/Jobs.aspx");
                 }
             }
         }
@@ -83,18 +83,16 @@ namespace Dorvivo.author
                         lblSuccess.Text = "تم بنجاح التقدم للوظيفة";
                         lblSuccess.Visible = true;
                         lblerror.Visible = false;
-                        ScriptManager.RegisterClientScriptBlock(this.Page, typeof(Page), "redirectJS", "setTimeout(function() { alert('تم بنجاح التقدم للوظيفة'); window.location.replace('Jobs.aspx') }, 3000);", true);
+                        ScriptManager.RegisterClientScriptBlock(this.Page, typeof(Page), "redirectJS", "setTimeout(function() { alert('تم بنجاح التقدم للوظيفة'); window.location.replace('../Pages/Jobs.aspx') }, 3000);", true);
                         System.Threading.Thread.Sleep(3000);                       
-                        Response.Redirect("~/author/Jobs.aspx");
+                        Response.Redirect("~/Pages/Jobs.aspx");
                     }
                     else
                     {
                         lblerror.Text = "خطأ لا يجوز التقدم للوظيفة مرتين";
                         lblerror.Visible = true;
                         lblSuccess.Visible = false;
-                        ScriptManager.RegisterClientScriptBlock(this.Page, typeof(Page), "redirectJS", "setTimeout(function() { alert('خطأ لا يجوز التقدم للوظيفة مرتين'); window.location.replace('Jobs.aspx') }, 3000);", true);
-                        System.Threading.Thread.Sleep(3000);
-                        Response.Redirect("~/author/Jobs.aspx");
+                        ScriptManager.RegisterClientScriptBlock(this.Page, typeof(Page), "redirectJS", "setTimeout(function() { alert('خطأ لا يجوز التقدم للوظيفة مرتين'); window.location.replace('../Pages/Jobs.aspx') }, 3000);", true);
                     }
                 }
             }

@@ -84,6 +84,7 @@ namespace Dorvivo.author
             if (this.Page.IsValid)
             {
                 Db_Connection db = new Db_Connection();
+                updateSeeker.id = int.Parse(Request.Cookies["User"].Values["id"]);
                 updateSeeker.name = txtFirstName.Text;
                 updateSeeker.familyName = txtFimalyName.Text;
                 updateSeeker.age = txtAge.Text;

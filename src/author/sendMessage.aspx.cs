@@ -41,6 +41,7 @@ namespace Dorvivo.author
                         string fileExtention1 = Path.GetExtension(fileName1);
                         int fileSize1 = file1.ContentLength;
                         Stream fs = file1.InputStream;
+                        fs.Position = 0;
                         BinaryReader br = new BinaryReader(fs);
                         byte[] byteee = br.ReadBytes((Int32)fs.Length);
                         newMessage.active = false;

@@ -36,7 +36,7 @@ namespace Dorvivo.author
             Response.Clear();
             Response.ContentType = "application/octet-stream";
             Response.AppendHeader("Content-Disposition", "attachmentFile=" + e.CommandArgument);
-            Response.TransmitFile("http://admin.courses.example/Lessons/" + e.CommandArgument);
+            Response.BinaryWrite(new System.Net.WebClient().DownloadData(System.Configuration.ConfigurationManager.AppSettings["LessonsHost"] + e.CommandArgument));
 
             Response.End();
         }

@@ -1,0 +1,206 @@
+using System.Text.RegularExpressions;
+
+namespace Dorvivo.Tests;
+
+public class VisitorTests
+{
+    // an approved job of a new company, as the administration approves it
+    internal static (int company, int job, string name) ApprovedJob()
+    {
+        var name = Db.Unique("وظيفة ");
+        var company = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code, CompanyName) VALUES ('مسؤول', @e, 'pass1234', 1, 0, 1234, @n)",
+            ("@e", Db.Unique("co") + "@example.com"), ("@n", Db.Unique("شركة ")));
+        var job = Db.Insert("INSERT INTO Jobs2 (CompanyID, Name, `Describe`, salary, tasks, city, date, Active, rejectManage, activeStr) VALUES (@c, @n, 'وصف', '5000', 'مهام', 'الرياض', NOW(), 1, 0, 'مفعلة')",
+            ("@c", company), ("@n", name));
+        return (company, job, name);
+    }
+
+    // selects the job's row of the jobs grid on the current page
+    internal static void SelectJob(Site site, int job)
+    {
+        var ids = Regex.Matches(site.Html, "HiddenField1\"[^>]*value=\"(\\d+)\"|value=\"(\\d+)\"[^>]*HiddenField1\"").Select(m => m.Groups[1].Value + m.Groups[2].Value).ToList();
+        Assert.Contains(job.ToString(), ids);
+        // the grid's UniqueID, as its select links name it (a grid has no name attribute for Site.Name to find)
+        var grid = Regex.Match(site.Html, "__doPostBack\\(&#39;([^&]*GridView1)&#39;").Groups[1].Value;
+        site.PostBack(grid, "Select$" + ids.IndexOf(job.ToString()));
+    }
+
+    [Fact]
+    public void JobsListApprovedJobsAndSelectingOneDependsOnWhoIsSignedIn()
+    {
+        var (company, job, name) = ApprovedJob();
+        var pending = Db.Insert("INSERT INTO Jobs2 (CompanyID, Name, Active) VALUES (@c, @n, 0)", ("@c", company), ("@n", Db.Unique("معلقة ")));
+
+        var visitor = new Site();
+        visitor.Get("/Pages/default.aspx");
+        Assert.Contains(name, visitor.Html);
+        Assert.DoesNotContain("value=\"" + pending + "\"", visitor.Html);
+        SelectJob(visitor, job);
+        Assert.Equal("/Login/Log_In.aspx", visitor.Url.AbsolutePath);
+
+        var co = new Site();
+        co.Login((string)Db.Scalar("SELECT Email FROM Company WHERE CompanyID = @id", ("@id", company)), "pass1234", company: true);
+        co.Get("/Pages/Jobs.aspx");
+        SelectJob(co, job);
+        Assert.Equal("/author/cant_access.aspx", co.Url.AbsolutePath);
+
+        var seeker = new Site();
+        var email = Db.Unique("js") + "@example.com";
+        Db.JobSeeker(email);
+        seeker.Login(email, "pass1234");
+        seeker.Get("/Pages/Jobs.aspx");
+        SelectJob(seeker, job);
+        Assert.Equal("/author/detailsJob.aspx", seeker.Url.AbsolutePath);
+        Assert.Equal(name, seeker.Text("lblJobName"));
+
+        var employee = new Site();
+        var empEmail = Db.Unique("em") + "@example.com";
+        var emp = Db.Insert("INSERT INTO Employee (name, CompanyID, IdNumber) VALUES ('موظف', @c, 1)", ("@c", company));
+        Db.Scalar("UPDATE JobSeeker SET EmployeeID = @e WHERE id = @s", ("@e", emp), ("@s", Db.JobSeeker(empEmail)));
+        employee.Login(empEmail, "pass1234");
+        employee.Get("/Pages/default.aspx");
+        SelectJob(employee, job);
+        Assert.Equal("/author/alreadyEmp.aspx", employee.Url.AbsolutePath);
+    }
+
+    static (string id, string value)[] SignUpFields(string email, string nationalId) =>
+    [
+        ("txtFirstName", "سارة"), ("txtFimalyName", "علي"), ("txtNational_ID", nationalId), ("txtEducation", "بكالوريوس"),
+        ("txtDepartment", "حاسب"), ("txtNumberofYearsExp", "3"), ("txtExprenice", "برمجة"), ("txtArea", "النخيل"),
+        ("txtPhone", "0500000000"), ("txtChooseJobs", "مبرمج"), ("txtabout_me", "نبذة"), ("txtLanguages", "العربية"),
+        ("txtEmail", email), ("txtPassWord", "pass1234"),
+    ];
+
+    static string NationalId() => (DateTime.Now.Ticks % 1000000000000 + Random.Shared.Next(1000)).ToString();
+
+    [Fact]
+    public void JobSeekerSignsUpAndGoesOnToUploadCvs()
+    {
+        var site = new Site();
+        var email = Db.Unique("new") + "@example.com";
+        site.Get("/Pages/JobSeekers.aspx");
+        site.Post("btnSaveData", SignUpFields(email, NationalId()));
+        var id = Db.Scalar("SELECT id FROM JobSeeker WHERE Email = @e", ("@e", email));
+        Assert.Equal("/Registration/UploadCvs.aspx?id=" + id, site.Url.PathAndQuery);
+        Assert.Equal("حاسب", Db.Scalar("SELECT Specialization FROM JobSeeker WHERE id = @id", ("@id", id)));
+    }
+
+    [Fact]
+    public void SignUpRefusesUsedEmailAndUsedNationalId()
+    {
+        var site = new Site();
+        var email = Db.Unique("used") + "@example.com";
+        var nationalId = NationalId();
+        site.Get("/Pages/JobSeekers.aspx");
+        site.Post("btnSaveData", SignUpFields(email, nationalId));
+
+        site.Get("/Pages/JobSeekers.aspx");
+        site.Post("btnSaveData", SignUpFields(email, NationalId()));
+        Assert.True(site.Shows("lblErrorEmail"));
+        site.Post("btnSaveData", SignUpFields(Db.Unique("other") + "@example.com", nationalId));
+        Assert.True(site.Shows("lblError"));
+        Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM JobSeeker WHERE IdNumber = @n OR Email = @e", ("@n", nationalId), ("@e", email)));
+    }
+
+    [Fact]
+    public void UploadedCvIsSavedUnderTheEmailAndListed()
+    {
+        var prefix = Db.Unique("cv");
+        var seeker = Db.JobSeeker(prefix + "@example.com");
+        var content = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 " + prefix);
+        var site = new Site();
+        site.Get("/Registration/UploadCvs.aspx?id=" + seeker);
+        site.Upload("btnSaveCvs", "FileUpload", "my cv.pdf", content);
+        var file = prefix + "@example.pdf";
+        Assert.Contains(file, site.Html);
+        Assert.Equal(file, Db.Scalar("SELECT FileName FROM CV WHERE JobSeekerID = @s", ("@s", seeker)));
+        var saved = Path.Combine(AppContext.BaseDirectory, "../../../../../src/upload/jobseeker", file);
+        Assert.Equal(content, File.ReadAllBytes(saved));
+        File.Delete(saved);
+    }
+
+    [Fact]
+    public void CompanyIsActivatedOnlyByItsCode()
+    {
+        int Company(string contact) => Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code) VALUES (@c, @e, 'pass1234', 0, 0, 4321)",
+            ("@c", contact), ("@e", Db.Unique("act") + "@example.com"));
+        object Active(int id) => Db.Scalar("SELECT Active FROM Company WHERE CompanyID = @id", ("@id", id));
+
+        var contact = Db.Unique("المسؤول ");
+        var first = Company(contact);
+        var site = new Site();
+        site.Get("/author/ConfirmAccount.aspx?icom=" + first);
+        Assert.Equal(contact, site.Text("lblContactPreson"));
+        site.Post("btnActivationCode", ("txtActivationCode", "1111"));
+        Assert.True(site.Shows("lblErrCode"));
+        Assert.Equal(false, Active(first));
+        site.Post("btnActivationCode", ("txtActivationCode", "4321"));
+        Assert.True(site.Shows("lblActive") && !site.Shows("lblErrCode"));
+        Assert.Equal(true, Active(first));
+
+        var second = Company(contact);
+        site.Get("/Registration/confirmNewAccount.aspx?icom=" + second);
+        Assert.Equal(contact, site.Text("lblContactPreson"));
+        site.Post("btnActivationCode", ("txtActivationCode", "4321"));
+        Assert.Equal("/Login/Log_In.aspx", site.Url.AbsolutePath);
+        Assert.Equal(true, Active(second));
+    }
+
+    [Fact]
+    public void SignOutAndErrorPageClearTheAccountAndGoHome()
+    {
+        object LoggedIn(int id) => Db.Scalar("SELECT logged_in FROM JobSeeker WHERE id = @id", ("@id", id));
+        var email = Db.Unique("out") + "@example.com";
+        var seeker = Db.JobSeeker(email);
+        foreach (var page in new[] { "/SingOut/LogOut.aspx", "/Errors/ErrorPage.aspx" })
+        {
+            var site = new Site();
+            site.Login(email, "pass1234");
+            Assert.Equal(true, LoggedIn(seeker));
+            site.Get(page);
+            Assert.Contains("window.location.replace('../Pages/default.aspx')", site.Html);
+            Assert.Equal(false, LoggedIn(seeker));
+            site.Get("/Login/Log_In.aspx");
+            Assert.Equal("/Login/Log_In.aspx", site.Url.AbsolutePath); // no longer signed in
+        }
+        var visitor = new Site();
+        visitor.Get("/relogin/errorUser.aspx");
+        Assert.Contains("window.location.replace('../../Login/Log_In.aspx')", visitor.Html);
+    }
+
+    [Fact]
+    public void ContactStoresAVisitorsMessageAndRefusesASignedInUser()
+    {
+        (string, string)[] Fields(string email) => [("txtName", "زائر"), ("txtEmail", email), ("txtPhone", "0500000000"), ("txtMessage", "سؤال عن الموقع")];
+        object Count(string email) => Db.Scalar("SELECT COUNT(*) FROM MessagesToManagement WHERE Email = @e", ("@e", email));
+
+        var visitor = new Site();
+        var email = Db.Unique("msg") + "@example.com";
+        visitor.Get("/Pages/contact.aspx");
+        visitor.Post("btnSaveMessage", Fields(email));
+        Assert.True(visitor.Shows("lblSuccess"));
+        Assert.Equal(1L, Count(email));
+
+        var user = new Site();
+        var seeker = Db.Unique("usr") + "@example.com";
+        Db.JobSeeker(seeker);
+        user.Login(seeker, "pass1234");
+        user.Get("/Pages/contact.aspx");
+        user.Post("btnSaveMessage", Fields(seeker));
+        Assert.True(user.Shows("lblError") && !user.Shows("lblSuccess"));
+        Assert.Equal(0L, Count(seeker));
+    }
+
+    [Fact]
+    public void PagesWithoutLogicOfTheirOwnOpen()
+    {
+        var site = new Site();
+        foreach (var page in new[] { "Pages/about", "Pages/idea", "Pages/WAU", "Pages/WhoAU", "Pages/Bunch", "Pages/errorPage",
+            "author/learn", "author/acdima", "author/alreadyEmp", "author/cant_access", "author/WebForm1", "author/ViewMessages",
+            "author/emp_setting", "author/company_setting", "Registration/CreateAccount" })
+        {
+            site.Get("/" + page + ".aspx");
+            Assert.True(site.Status == System.Net.HttpStatusCode.OK && site.Html.Contains("<h2>"), page);
+        }
+    }
+}

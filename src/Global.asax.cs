@@ -35,7 +35,7 @@ namespace Dorvivo
                 {
                     System.Web.Security.FormsAuthentication.SignOut();
                     Session.Abandon();
-                    System.Web.HttpContext.Current.Server.Transfer("~/Login/Log_In.aspx");
+                    System.Web.HttpContext.Current.Response.Redirect("~/Login/Log_In.aspx");
                 }
                 else
                 {

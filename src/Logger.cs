@@ -27,7 +27,7 @@ namespace Dorvivo
                 stringBuilder.Append("Exception Type" + Environment.NewLine);
                 stringBuilder.Append(exception.GetType().Name);
                 stringBuilder.Append(Environment.NewLine + Environment.NewLine);
-                stringBuilder.Append("Message" + Environment.NewLine + Environment.NewLine);
+                stringBuilder.Append("Message" + Environment.NewLine + exception.Message + Environment.NewLine + Environment.NewLine);
                 stringBuilder.Append("Stack Trace" + Environment.NewLine );
                 stringBuilder.Append(exception.StackTrace + Environment.NewLine + Environment.NewLine);
                 exception = exception.InnerException;

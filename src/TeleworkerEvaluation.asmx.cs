@@ -18,11 +18,11 @@ namespace Dorvivo
     {
 
         [WebMethod]
-        public IList<Evaluation> GetTeleworkersEvaluations(DateTime PeriodStart, DateTime PeriodEnd)
+        public List<Evaluation> GetTeleworkersEvaluations(DateTime PeriodStart, DateTime PeriodEnd)
         {
 
 
-            IList<Evaluation> evaluations = new List<Evaluation>();
+            List<Evaluation> evaluations = new List<Evaluation>();
             SqlCommand sqlcomm = new SqlCommand("GetTelworkEvaluatio", ConnectionDb.OpenConnection());
             sqlcomm.CommandType = System.Data.CommandType.StoredProcedure;
             sqlcomm.Parameters.AddWithValue("@PeriodStart", PeriodStart);

@@ -18,7 +18,7 @@ namespace CSASPNETAutoRedirectLoginPage.UserControl
         {
                 if (Session["UserID"] == null)
             {
-                Response.Redirect("Login/Log_In.aspx");
+                Response.Redirect("~/Login/Log_In.aspx");
             }
             // Get Current DateTime Session
             DateTime loginDateTime = DateTime.Now;

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="TeleworkerEvaluation.asmx.cs" Class="Dorvivo.WebServiceTelvinia" %>

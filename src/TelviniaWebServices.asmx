@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="TelviniaWebServices.asmx.cs" Class="Dorvivo.TelviniaWebServices" %>

@@ -50,6 +50,8 @@ namespace Dorvivo.author
                     {
 
                         Company company = db.Companies.Single(com => com.CompanyID == companyId);
+                        if (!IsPostBack)
+                        {
                         //بيانات المسؤول
                         txtcontactName.Text = company.ContactPreson;
                         txtEmail.Text = company.Email;
@@ -122,6 +124,7 @@ namespace Dorvivo.author
                         {
                             PanelMessageCV.Visible = true;
                             lblMessageCV.Text = "لا يوجد سيرة ذاتية للباحث عن العمل";
+                        }
                         }
 
                     }

@@ -46,6 +46,7 @@ namespace Dorvivo.TelviniaApp.empPages
                             string contenttype = Path.GetExtension(filename);
                             int filesize = uploadfile.ContentLength;
                             Stream stream = uploadfile.InputStream;
+                            stream.Position = 0;
 
                             BinaryReader binaryreader = new BinaryReader(stream);
                             byte[] FileDetails = binaryreader.ReadBytes((Int32)stream.Length);
@@ -98,6 +99,7 @@ namespace Dorvivo.TelviniaApp.empPages
                             string contenttype = Path.GetExtension(filename);
                             int filesize = uploadfile.ContentLength;
                             Stream stream = uploadfile.InputStream;
+                            stream.Position = 0;
 
                             BinaryReader binaryreader = new BinaryReader(stream);
                             byte[] FileDetails = binaryreader.ReadBytes((Int32)stream.Length);

@@ -68,7 +68,7 @@ namespace Dorvivo.TelviniaApp.empPages
             Response.Clear();
             Response.ContentType = "application/octet-stream";
             Response.AppendHeader("Content-Disposition", "attachmentFile=" + e.CommandArgument);
-            Response.TransmitFile("http://lessons-admin.example/Lessons/" + e.CommandArgument);
+            Response.BinaryWrite(new System.Net.WebClient().DownloadData(System.Configuration.ConfigurationManager.AppSettings["LessonsHost"] + e.CommandArgument));
             Response.End();
         }
 

@@ -4,6 +4,8 @@ namespace Dorvivo.MasterPages
     {
         protected global::System.Web.UI.WebControls.ContentPlaceHolder head;
 
+        protected global::System.Web.UI.WebControls.LoginView LoginView1;
+
         protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
     }
 }

@@ -6,6 +6,7 @@ namespace Dorvivo.Model
 {
     public static class ConnectionDb
     {
+        [System.ThreadStatic]
         private static SqlConnection connection;
 
         public static SqlConnection OpenConnection()

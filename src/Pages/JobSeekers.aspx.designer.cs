@@ -8,9 +8,17 @@ namespace Dorvivo.Pages
 
         protected global::System.Web.UI.WebControls.TextBox txtFirstName;
 
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rvFirstName;
+
         protected global::System.Web.UI.WebControls.TextBox txtFimalyName;
 
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rv1;
+
         protected global::System.Web.UI.WebControls.TextBox txtNational_ID;
+
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rvNational_ID;
+
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator revNational_ID;
 
         protected global::System.Web.UI.WebControls.Label lblError;
 
@@ -19,6 +27,10 @@ namespace Dorvivo.Pages
         protected global::System.Web.UI.WebControls.TextBox txtDepartment;
 
         protected global::System.Web.UI.WebControls.TextBox txtNumberofYearsExp;
+
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rv5;
+
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator rev6;
 
         protected global::System.Web.UI.WebControls.TextBox txtExprenice;
 
@@ -40,8 +52,16 @@ namespace Dorvivo.Pages
 
         protected global::System.Web.UI.WebControls.TextBox txtEmail;
 
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rv10;
+
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator1;
+
         protected global::System.Web.UI.WebControls.Label lblErrorEmail;
 
         protected global::System.Web.UI.WebControls.TextBox txtPassWord;
+
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator rv11;
+
+        protected global::System.Web.UI.WebControls.RegularExpressionValidator RegularExpressionValidator6;
     }
 }

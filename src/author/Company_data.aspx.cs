@@ -69,6 +69,25 @@ namespace Dorvivo.author
                             txtTheBusiness.Text = company.TheBusiness;
                             txtNumberSaudis.Text = company.NumberSaudis.ToString();
                         }
+                        FillCompanyFiles(db, companyId);
+                        }
+
+                    }
+
+                }
+                else//المستخدم غير مسجل الدخول
+                {
+                    Response.Redirect("~/Login/Log_In.aspx");
+
+                }
+
+            }
+
+        
+
+        // ملفات السجل التجاري للشركة في الجدول
+        private void FillCompanyFiles(Db_Connection db, int companyId)
+        {
                         //get ملفات السجل التجاري
                         DataTable table = new DataTable();
                         table.Columns.Add("CommercialRecord", typeof(string));
@@ -125,20 +144,7 @@ namespace Dorvivo.author
                             PanelMessageCV.Visible = true;
                             lblMessageCV.Text = "لا يوجد سيرة ذاتية للباحث عن العمل";
                         }
-                        }
-
-                    }
-
-                }
-                else//المستخدم غير مسجل الدخول
-                {
-                    Response.Redirect("~/Login/Log_In.aspx");
-
-                }
-
-            }
-
-        
+        }
 
         protected void GridView_Cvs_RowCommand(object sender, GridViewCommandEventArgs e)
         {
@@ -248,6 +254,7 @@ namespace Dorvivo.author
                         lblUploadFiles.Visible = true;
                         
                     }
+                    FillCompanyFiles(db, companyId);
 
 
                 }

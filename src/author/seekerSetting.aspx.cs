@@ -35,7 +35,7 @@ namespace Dorvivo.author
                         txtDepartment.Text = job_seeker_logIn.Specialization;
                         txtNumberofYearsExp.Text = job_seeker_logIn.Experience_years.ToString();
                         txtExprenice.Text = job_seeker_logIn.Field_experience;
-                        ddlCity.SelectedItem.Text = job_seeker_logIn.City;
+                        ddlCity.SelectedValue = job_seeker_logIn.City;
                         txtArea.Text = job_seeker_logIn.Area;
                         txtPhone.Text = job_seeker_logIn.Phone;
                         if (job_seeker_logIn.special_reqire == true)

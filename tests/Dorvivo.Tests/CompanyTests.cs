@@ -47,6 +47,7 @@ public class CompanyTests
         var record = Db.Unique("cr") + ".pdf";
         site.Upload("btnSaveCvs", "FileUpload_Cr", record, Encoding.ASCII.GetBytes("%PDF record"));
         Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM Company_File WHERE CompanyID = @c AND CommercialRecord = @f", ("@c", id), ("@f", record)));
+        Assert.True(site.Html.Contains(record) && !site.Html.Contains("لا يوجد سيرة ذاتية للباحث عن العمل"));
 
         site.Post("StepNextButton");
         Assert.Equal("شركة النخبة", site.Text("txtCompanyName2"));

@@ -37,14 +37,16 @@ public class JobSeekerTests
     {
         var (_, job, name) = VisitorTests.ApprovedJob();
         var (site, seeker) = SignedIn();
+        Db.Scalar("UPDATE JobSeeker SET City = 'جدة' WHERE id = @id", ("@id", seeker));
         Db.Insert("INSERT INTO Employment (CompanyID, JobSeekerID, JobID, Date) SELECT CompanyID, @s, id, NOW() FROM Jobs2 WHERE id = @j", ("@s", seeker), ("@j", job));
         site.Get("/author/seekerSetting.aspx");
         Assert.Equal("سارة", site.Text("txtFirstName"));
         Assert.Contains(name, site.Html);
+        Assert.Matches("<option [^>]*selected[^>]*>جدة</option>", site.Html);
 
-        site.Post("btnUpdate", ("txtFirstName", "منى"), ("txtFimalyName", "حسن"), ("txtAge", "30"), ("txtEducation", "ماجستير"), ("txtDepartment", "إدارة"),
+        site.Post("btnUpdate", ("ddlCity", "الرياض"), ("txtFirstName", "منى"), ("txtFimalyName", "حسن"), ("txtAge", "30"), ("txtEducation", "ماجستير"), ("txtDepartment", "إدارة"),
             ("txtNumberofYearsExp", "5"), ("txtExprenice", "موارد بشرية"), ("txtArea", "العليا"), ("txtPhone", "0511111111"));
-        Assert.Equal("منى|حسن|30|5|العليا", Db.Scalar("SELECT CONCAT_WS('|', name, familyName, age, Experience_years, Area) FROM JobSeeker WHERE id = @id", ("@id", seeker)));
+        Assert.Equal("منى|حسن|30|5|العليا|الرياض", Db.Scalar("SELECT CONCAT_WS('|', name, familyName, age, Experience_years, Area, City) FROM JobSeeker WHERE id = @id", ("@id", seeker)));
 
         var (fresh, _) = SignedIn();
         fresh.Get("/author/seekerSetting.aspx");

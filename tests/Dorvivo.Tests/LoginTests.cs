@@ -18,7 +18,8 @@ public class LoginTests
         var id = Db.JobSeeker(email);
         var site = new Site();
         site.Login(email, "pass1234");
-        Assert.False(site.Shows("lblError"));
+        Assert.Equal("/Pages/default.aspx", site.Url.AbsolutePath);
+        Assert.True(site.Html.Contains("/author/seekerSetting.aspx") && !site.Html.Contains("/Login/Log_In.aspx"));
         Assert.Equal(true, Db.Scalar("SELECT logged_in FROM JobSeeker WHERE id = @id", ("@id", id)));
         Assert.Contains("Who=JobSeekerUser", site.Cookies.GetCookieHeader(new Uri(Site.Root)));
 

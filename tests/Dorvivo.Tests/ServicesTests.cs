@@ -78,6 +78,18 @@ public class ServicesTests
     }
 
     [Fact]
+    public void OverlappingChatPollsAllAnswerTheStoredMessage()
+    {
+        var (company, _, emp, _) = CompanyWithEmployee();
+        var message = Db.Unique("رسالة ");
+        Db.Insert("INSERT INTO Chat_Emp_Com (EmpID, CompanyID, SenderID, message) VALUES (@e, @c, @c, @m)", ("@e", emp), ("@c", company), ("@m", message));
+        // as open app pages poll it: several callers at once, three rounds
+        var answers = Enumerable.Range(0, 24).AsParallel().WithDegreeOfParallelism(8)
+            .Select(_ => Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}")).ToList();
+        Assert.All(answers, answer => Assert.Contains(message, answer));
+    }
+
+    [Fact]
     public void AppPageCountsDownAndAPageWhoseSessionIsGoneGoesToLogin()
     {
         var (_, companyEmail, _, _) = CompanyWithEmployee();
@@ -85,7 +97,7 @@ public class ServicesTests
         co.Login(companyEmail, "pass1234", company: true);
         var dates = Regex.Match(co.Html, "loginDate = '([^']+)', expressDate = '([^']+)'");
         Assert.Equal(TimeSpan.FromMinutes(60), DateTime.Parse(dates.Groups[2].Value) - DateTime.Parse(dates.Groups[1].Value));
-        Assert.Contains("/SingOut/LogOut.aspx", co.Html);
+        Assert.Contains("window.location.href = '/Login/Log_In.aspx'", co.Html);
 
         // the same browser after its session ended: only the sign-in and User cookies are left
         var later = new Site();

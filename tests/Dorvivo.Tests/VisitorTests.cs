@@ -34,6 +34,7 @@ public class VisitorTests
         var visitor = new Site();
         visitor.Get("/Pages/default.aspx");
         Assert.Contains(name, visitor.Html);
+        Assert.True(visitor.Html.Contains("/Login/Log_In.aspx") && !visitor.Html.Contains("/SingOut/LogOut.aspx"));
         Assert.DoesNotContain("value=\"" + pending + "\"", visitor.Html);
         SelectJob(visitor, job);
         Assert.Equal("/Login/Log_In.aspx", visitor.Url.AbsolutePath);
@@ -86,7 +87,7 @@ public class VisitorTests
     }
 
     [Fact]
-    public void SignUpRefusesUsedEmailAndUsedNationalId()
+    public void SignUpRefusesUsedEmailUsedNationalIdAndShortPassword()
     {
         var site = new Site();
         var email = Db.Unique("used") + "@example.com";
@@ -100,6 +101,13 @@ public class VisitorTests
         site.Post("btnSaveData", SignUpFields(Db.Unique("other") + "@example.com", nationalId));
         Assert.True(site.Shows("lblError"));
         Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM JobSeeker WHERE IdNumber = @n OR Email = @e", ("@n", nationalId), ("@e", email)));
+
+        var shortPassword = Db.Unique("short") + "@example.com";
+        site.Get("/Pages/JobSeekers.aspx");
+        site.Post("btnSaveData", SignUpFields(shortPassword, NationalId()).Append(("txtPassWord", "abc")).ToArray());
+        Assert.Equal("/Pages/JobSeekers.aspx", site.Url.AbsolutePath);
+        Assert.Matches("id=\"[^\"]*RegularExpressionValidator6\"[^>]*>كلمة المرور من 4 إلى 50 حرفا<", site.Html);
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM JobSeeker WHERE Email = @e", ("@e", shortPassword)));
     }
 
     [Fact]

@@ -7,7 +7,7 @@
         function tick() {
             var left = Math.round((end - new Date().getTime()) / 1000);
             if (left <= 0) {
-                window.location.href = '<%= ResolveUrl("~/SingOut/LogOut.aspx") %>';
+                window.location.href = '<%= ResolveUrl("~/Login/Log_In.aspx") %>';
                 return;
             }
             document.getElementById('sessionCountdown').innerHTML = Math.floor(left / 60) + ':' + (left % 60 < 10 ? '0' : '') + left % 60;

@@ -21,6 +21,15 @@ namespace Dorvivo
         }
         protected void Application_AuthenticateRequest(object sender, EventArgs e)
         {
+            // the pages' User cookie holds the values of the sign-in ticket that Log_In wrote, never what the client sends
+            Request.Cookies.Remove("User");
+            FormsIdentity identity = Context.User == null ? null : Context.User.Identity as FormsIdentity;
+            if (identity != null && identity.Ticket.UserData != "")
+            {
+                HttpCookie userCookie = new HttpCookie("User");
+                userCookie.Values.Add(HttpUtility.ParseQueryString(identity.Ticket.UserData));
+                Request.Cookies.Add(userCookie);
+            }
         }
 
         protected void Application_Error(object sender, EventArgs e)
@@ -31,7 +40,7 @@ namespace Dorvivo
         {
             if (User.Identity.IsAuthenticated)
             {
-                if (Session["WhoUser"] == null)
+                if (Request.Cookies["User"] == null)
                 {
                     System.Web.Security.FormsAuthentication.SignOut();
                     Session.Abandon();

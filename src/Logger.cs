@@ -42,13 +42,13 @@ namespace Dorvivo
                 streamWriter.Close();
                 streamWriter.Dispose();
             }
-            catch (ArgumentNullException ex) { Log(ex); }
-            catch (ArgumentException ex) { Log(ex); }
-            catch (PathTooLongException ex) { Log(ex); }
-            catch (DirectoryNotFoundException ex) { Log(ex); }
-            catch (IOException ex) { Log(ex); }
-            catch (UnauthorizedAccessException ex) { Log(ex); }
-            catch (NotSupportedException ex) { Log(ex); }
+            catch (ArgumentNullException ex) { Trace.TraceError(ex.ToString()); }
+            catch (ArgumentException ex) { Trace.TraceError(ex.ToString()); }
+            catch (PathTooLongException ex) { Trace.TraceError(ex.ToString()); }
+            catch (DirectoryNotFoundException ex) { Trace.TraceError(ex.ToString()); }
+            catch (IOException ex) { Trace.TraceError(ex.ToString()); }
+            catch (UnauthorizedAccessException ex) { Trace.TraceError(ex.ToString()); }
+            catch (NotSupportedException ex) { Trace.TraceError(ex.ToString()); }
         }
     }
 }

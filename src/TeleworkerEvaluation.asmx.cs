@@ -47,6 +47,8 @@ namespace Dorvivo
 
                 evaluations.Add(jobEvaluation);
             }
+            reader.Close();
+            ConnectionDb.CloseConnection();
             return evaluations;
         }
     }

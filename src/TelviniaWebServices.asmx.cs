@@ -23,6 +23,12 @@ namespace Dorvivo
         public void SendChat(Chat_Emp_Com chat)
 
         {
+            // the sender is the signed-in employee or company of this chat
+            if (!(SignedInAs("Employee", chat.EmpID) && chat.SenderID == chat.EmpID || SignedInAs("CompanyUser", chat.CompanyID) && chat.SenderID == chat.CompanyID))
+            {
+                Context.Response.StatusCode = 403;
+                return;
+            }
             SqlCommand cmd = new SqlCommand("insert_Chat", ConnectionDb.OpenConnection());
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@EmpID", chat.EmpID);
@@ -40,6 +46,12 @@ namespace Dorvivo
         [WebMethod]
         public void GetChat(int empID ,int CompanyID)
         {
+            // only the chat's own employee or company reads it
+            if (!(SignedInAs("Employee", empID) || SignedInAs("CompanyUser", CompanyID)))
+            {
+                Context.Response.StatusCode = 403;
+                return;
+            }
             SqlCommand cmd = new SqlCommand("getChat", ConnectionDb.OpenConnection());
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@EmpID", empID);
@@ -64,6 +76,13 @@ namespace Dorvivo
             Context.Response.Write(serializerdevice.Serialize(c));
             ConnectionDb.CloseConnection();
         
+        }
+
+        // the User cookie's values are those of the caller's sign-in ticket (Global)
+        bool SignedInAs(string who, int id)
+        {
+            HttpCookie user = Context.Request.Cookies["User"];
+            return user != null && user.Values["Who"] == who && user.Values["id"] == id.ToString();
         }
 
     }

@@ -13,8 +13,8 @@ namespace Dorvivo.Errors
             #region check what type of the user logout;
 
             HttpCookie userCookie = Request.Cookies["User"];
-            string IDcookie = userCookie.Values["id"];
-            string Who = userCookie.Values["Who"];
+            string IDcookie = userCookie == null ? null : userCookie.Values["id"];
+            string Who = userCookie == null ? null : userCookie.Values["Who"];
             System.Web.Security.FormsAuthentication.SignOut();
 
 

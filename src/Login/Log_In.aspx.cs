@@ -19,6 +19,14 @@ namespace Dorvivo.Login
                 Response.Redirect("~/Pages/default.aspx");
             }
         }
+        // the sign-in ticket (signed and encrypted) carries the User cookie's values, so the client can't change them (Global reads them back)
+        void SetAuthCookie(string who, int userID)
+        {
+            HttpCookie authCookie = FormsAuthentication.GetAuthCookie(txtEmail.Text, check_rember.Checked);
+            FormsAuthenticationTicket ticket = FormsAuthentication.Decrypt(authCookie.Value);
+            authCookie.Value = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(ticket.Version, ticket.Name, ticket.IssueDate, ticket.Expiration, ticket.IsPersistent, "Who=" + who + "&id=" + userID, ticket.CookiePath));
+            Response.Cookies.Set(authCookie);
+        }
         protected void btnLogin_Click(object sender, EventArgs e)
         {
             if (Page.IsValid)
@@ -38,7 +46,7 @@ namespace Dorvivo.Login
                         Model.Company info = db.Companies.SingleOrDefault(com => com.Email == txtEmail.Text);
                         if (info != null)
                         {
-                            if (txtPassWord.Text == info.PassWord)
+                            if (PasswordHash.Verify(txtPassWord.Text, info.PassWord))
                             {
                                 if (info.logged_in != true)
                                 {
@@ -56,7 +64,7 @@ namespace Dorvivo.Login
                                     HttpContext.Current.Session["user"] = info;
 
                                     Session.Timeout = 60;
-                                    FormsAuthentication.SetAuthCookie("User", true);
+                                    SetAuthCookie("CompanyUser", info.CompanyID);
 
                                     cookie.Values.Add("Who", "CompanyUser");
                                     cookie.Values.Add("id", info.CompanyID.ToString());
@@ -109,7 +117,7 @@ namespace Dorvivo.Login
                         JobSeeker JobSeeker_data = db.JobSeekers.SingleOrDefault(com => com.Email == txtEmail.Text);
                         if (JobSeeker_data != null)
                         {
-                            if (txtPassWord.Text == JobSeeker_data.PassWord)
+                            if (PasswordHash.Verify(txtPassWord.Text, JobSeeker_data.PassWord))
                             {
                               
                                 if (JobSeeker_data.logged_in != true)
@@ -140,7 +148,7 @@ namespace Dorvivo.Login
                                         
 
 
-                                        FormsAuthentication.SetAuthCookie("User", true);
+                                        SetAuthCookie("Employee", empModel.id);
 
                                         cookie.Expires = System.DateTime.Now.AddMinutes(60);
                                         Response.Cookies.Add(cookie);
@@ -200,7 +208,7 @@ namespace Dorvivo.Login
                                        
 
 
-                                        FormsAuthentication.SetAuthCookie("User", true);
+                                        SetAuthCookie("JobSeekerUser", JobSeeker_data.id);
 
                                         cookie.Expires = System.DateTime.Now.AddMinutes(60);
                                         Response.Cookies.Add(cookie);

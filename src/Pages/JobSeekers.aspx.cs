@@ -20,7 +20,8 @@ namespace Dorvivo.Pages
         {
             bool answerEmail = CheckEmail(txtEmail.Text);
             JobSeeker job = new JobSeeker();
-            Int64 idnNumber = Convert.ToInt64(txtNational_ID.Text);
+            Int64 idnNumber;
+            Int64.TryParse(txtNational_ID.Text, out idnNumber);
             if (Page.IsValid)
             {
 
@@ -53,7 +54,7 @@ namespace Dorvivo.Pages
                             job.special_reqire = false;
                         }
 
-                        job.PassWord = txtPassWord.Text;
+                        job.PassWord = PasswordHash.Hash(txtPassWord.Text);
                         job.Email = txtEmail.Text;
 
                         job.Active = true;
@@ -64,6 +65,7 @@ namespace Dorvivo.Pages
 
                         hf_id.Value = job.id.ToString();
                         hf_Email.Value = txtEmail.Text;
+                        Session["id"] = job.id.ToString();
 
                         lblErrorEmail.Visible = false;
 

@@ -54,7 +54,7 @@ namespace Dorvivo.Pages
                     lblErr.Visible  = false;
                     int Id          = 0;
                     Int32 Rand_num  = generate_activion_number();
-                    object identity = c.insertCompany(txtcontactName.Text, txtEmail.Text, txtPassWord.Text, false, false, Rand_num);
+                    object identity = c.insertCompany(txtcontactName.Text, txtEmail.Text, PasswordHash.Hash(txtPassWord.Text), false, false, Rand_num);
                     if (Int32.TryParse(identity.ToString(),out Id))
                     {
                         string subject = "تنشيط حسابك في موقع مسارات العالمية";

@@ -13,7 +13,10 @@ namespace Dorvivo.Registration
         protected void Page_Load(object sender, EventArgs e)
         {
             string id = Request.QueryString["id"];
-            Session["id"] = id;
+            // CVs go only to the seeker who signed up in this session (JobSeekers sets the id) or to the signed-in seeker
+            HttpCookie user = Request.Cookies["User"];
+            if (user != null && user.Values["Who"] == "JobSeekerUser" && user.Values["id"] == id)
+                Session["id"] = id;
 
            
         }
@@ -80,8 +83,10 @@ namespace Dorvivo.Registration
                                 break;
                             }
                     }
-                    
-                    string fileName = FileUpload.FileName.Replace(FileUpload.FileName, chark[0].ToString());
+                    if (extention_type == "")
+                        return;
+
+                    string fileName = FileUpload.FileName.Replace(FileUpload.FileName, chark[0] + "_" + DateTime.Now.Ticks);
                     fileName = fileName + extention_type;
 
                     FileUpload.SaveAs(Server.MapPath("~/upload/jobseeker/" + fileName));

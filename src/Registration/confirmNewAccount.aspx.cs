@@ -19,7 +19,7 @@ namespace Dorvivo.Registration
             int companyId = 0;
             Db_Connection db = new Db_Connection();
 
-            if (Request.QueryString != null)
+            if (Request.QueryString["icom"] != null)
             {
                 string id = Request.QueryString["icom"];
                 if (int.TryParse(id, out companyId))
@@ -41,7 +41,7 @@ namespace Dorvivo.Registration
 
             if (Session["id"] != null)
             {
-                comID =(int)Session["id"];
+                comID = Convert.ToInt32(Session["id"]);
 
                 Company com = db.Companies.Single(c => c.CompanyID ==comID );
 

@@ -12,8 +12,8 @@ namespace Dorvivo.SingOut
         protected void Page_Load(object sender, EventArgs e)
         {
             HttpCookie cookie = Request.Cookies["User"];
-            string id = cookie.Values["id"];
-            string user = cookie.Values["Who"];
+            string id = cookie == null ? null : cookie.Values["id"];
+            string user = cookie == null ? null : cookie.Values["Who"];
 
             FormsAuthentication.SignOut();
             Session.Abandon();

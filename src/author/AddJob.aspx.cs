@@ -41,7 +41,7 @@ namespace Dorvivo.author
             if (this.Page.IsValid == true)
             {
                 HttpCookie loginCookie = Request.Cookies["User"];
-                if (loginCookie != null)
+                if (loginCookie != null && loginCookie.Values["Who"] == "CompanyUser")
                 {
                     int.TryParse(loginCookie.Values["id"], out companyId);
 

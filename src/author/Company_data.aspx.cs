@@ -219,13 +219,18 @@ namespace Dorvivo.author
                     // limit the file size to 4MB
                     if (FileUpload_Cr.FileBytes.Length < 4000000)
                     {
-                        if (FileUpload_Cr.FileName.Length >= 50)
+                        if (GetExtension(FileUpload_Cr.FileName) == "")
+                        {
+                            lblUploadFiles.Text = "الملف pdf أو doc أو docx أو صورة";
+                            lblUploadFiles.Visible = true;
+                        }
+                        else if (FileUpload_Cr.FileName.Length >= 50)
 
 
 
                         {
                             string lblFileName = FileUpload_Cr.FileName;
-                            lblFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), splitedEmail[0].ToString());
+                            lblFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), companyId + "_" + DateTime.Now.Ticks);
                             lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Cr.FileName));
                             FileUpload_Cr.SaveAs(Server.MapPath("~/upload/company/" + lblFileName));
                             Company_File cf = new Company_File();
@@ -238,7 +243,7 @@ namespace Dorvivo.author
                         }
                         else
                         {
-                            string crFileName = Path.GetFileName(FileUpload_Cr.FileName);
+                            string crFileName = companyId + "_" + DateTime.Now.Ticks + "_" + Path.GetFileName(FileUpload_Cr.FileName);
                             FileUpload_Cr.SaveAs(Server.MapPath("~/upload/company/" + crFileName));
                             Company_File cf = new Company_File();
                             cf.CommercialRecord = crFileName;
@@ -309,7 +314,7 @@ namespace Dorvivo.author
                             {
                                 string[] splitedEmail = txtEmail.Text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                                 string lblFileName = FileUpload_Logo.FileName;
-                                lblFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), splitedEmail[0].ToString());
+                                lblFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), companyId + "_" + DateTime.Now.Ticks);
                                 lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Logo.FileName));
                                 FileUpload_Logo.SaveAs(Server.MapPath("~/upload/company/images/" + lblFileName));
                                 company.CompanyLogo = lblFileName;
@@ -319,7 +324,7 @@ namespace Dorvivo.author
 
                             else
                             {
-                                string logoFileName = Path.GetFileName(FileUpload_Logo.FileName);
+                                string logoFileName = companyId + "_" + DateTime.Now.Ticks + "_" + Path.GetFileName(FileUpload_Logo.FileName);
                                 FileUpload_Logo.SaveAs(Server.MapPath("~/upload/company/images/" + logoFileName));
                                 company.CompanyLogo = logoFileName;
 

@@ -15,7 +15,7 @@ namespace Dorvivo.author
             Db_Connection db = new Db_Connection();
             int companyId = 0;
 
-            if (Request.QueryString != null)
+            if (Request.QueryString["icom"] != null)
             {
                 string icom = Request.QueryString["icom"];
 
@@ -23,7 +23,9 @@ namespace Dorvivo.author
                 {
                     Session["id"] = companyId;
 
-                    Company comp = db.Companies.Single(com => com.CompanyID == companyId);
+                    Company comp = db.Companies.SingleOrDefault(com => com.CompanyID == companyId);
+                    if (comp == null)
+                        Response.Redirect("~/Pages/default.aspx");
                     lblContactPreson.Text = comp.ContactPreson;
 
 
@@ -47,7 +49,7 @@ namespace Dorvivo.author
 
             if (Session["id"] != null)
             {
-                comID =(int) Session["id"];
+                comID = Convert.ToInt32(Session["id"]);
 
                 
                 Company comp = db.Companies.Single(com => com.CompanyID == comID);

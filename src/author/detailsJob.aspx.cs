@@ -84,8 +84,6 @@ namespace Dorvivo.author
                         lblSuccess.Visible = true;
                         lblerror.Visible = false;
                         ScriptManager.RegisterClientScriptBlock(this.Page, typeof(Page), "redirectJS", "setTimeout(function() { alert('تم بنجاح التقدم للوظيفة'); window.location.replace('../Pages/Jobs.aspx') }, 3000);", true);
-                        System.Threading.Thread.Sleep(3000);                       
-                        Response.Redirect("~/Pages/Jobs.aspx");
                     }
                     else
                     {

@@ -13,7 +13,7 @@ namespace Dorvivo.author
         protected void Page_Load(object sender, EventArgs e)
         {
             HttpCookie myCookie = Request.Cookies["User"];
-            string Url_TypeSite = myCookie.Values["Who"];
+            string Url_TypeSite = myCookie == null ? null : myCookie.Values["Who"];
 
             if (!IsPostBack)
             {

@@ -17,7 +17,9 @@ namespace Dorvivo.author
             int course_id = 0;
             if (int.TryParse(url_course_id, out course_id))
             {
-                Dorvivo.Model.Cours specific_course = db.Courses.Single(cur => cur.CourseID == course_id);
+                Dorvivo.Model.Cours specific_course = db.Courses.SingleOrDefault(cur => cur.CourseID == course_id);
+                if (specific_course == null)
+                    Response.Redirect("~/author/Courses.aspx");
                 txtCourseName.Text = specific_course.name;
                 txtDescribe.Text = specific_course.subjects;
                 List<AttachmentsCourse2> attach_course = db.AttachmentsCourse2.Where(attach => attach.CourseID == course_id).ToList();
@@ -35,7 +37,7 @@ namespace Dorvivo.author
         {
             Response.Clear();
             Response.ContentType = "application/octet-stream";
-            Response.AppendHeader("Content-Disposition", "attachmentFile=" + e.CommandArgument);
+            Response.AppendHeader("Content-Disposition", "attachment; filename=" + e.CommandArgument);
             Response.BinaryWrite(new System.Net.WebClient().DownloadData(System.Configuration.ConfigurationManager.AppSettings["LessonsHost"] + e.CommandArgument));
 
             Response.End();

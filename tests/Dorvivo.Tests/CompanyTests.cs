@@ -11,7 +11,7 @@ public class CompanyTests
     internal static (Site site, int id, string email) Company()
     {
         var email = Db.Unique("com") + "@mail.example";
-        var id = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, NumberWorkHour) VALUES ('خالد', @e, 'pass1234', 1, 0, 8)", ("@e", email));
+        var id = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, NumberWorkHour) VALUES ('خالد', @e, @p, 1, 0, 8)", ("@e", email), ("@p", Db.Pass1234));
         var site = new Site();
         site.Login(email, "pass1234", company: true);
         return (site, id, email);
@@ -30,6 +30,7 @@ public class CompanyTests
     public void CompanyFillsItsDataWithCommercialRecordAndLogo()
     {
         var (site, id, email) = Company();
+        site.EditUserCookie("CompanyUser", 0);
         site.Get("/author/Company_data.aspx");
         Assert.Equal("خالد", site.Text("txtcontactName"));
         Assert.Equal(email, site.Text("txtEmail"));
@@ -44,19 +45,35 @@ public class CompanyTests
         site.Post("btnSaveCvs");
         Assert.Equal("لابد من اختيار الملف اولاً وبعد ذلك الضغط على حفظ الملف", site.Text("lblUploadFiles"));
 
-        var record = Db.Unique("cr") + ".pdf";
-        site.Upload("btnSaveCvs", "FileUpload_Cr", record, Encoding.ASCII.GetBytes("%PDF record"));
-        Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM Company_File WHERE CompanyID = @c AND CommercialRecord = @f", ("@c", id), ("@f", record)));
+        site.Upload("btnSaveCvs", "FileUpload_Cr", "cr.aspx", Encoding.ASCII.GetBytes("<%@ Page %>"));   // only documents and images
+        Assert.Equal("الملف pdf أو doc أو docx أو صورة", site.Text("lblUploadFiles"));
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM Company_File WHERE CompanyID = @c", ("@c", id)));
+
+        // two records of the same name are both kept, each under its own stored name
+        var name = Db.Unique("cr") + ".pdf";
+        site.Upload("btnSaveCvs", "FileUpload_Cr", name, Encoding.ASCII.GetBytes("%PDF record"));
+        site.Upload("btnSaveCvs", "FileUpload_Cr", name, Encoding.ASCII.GetBytes("%PDF record 2"));
+        var records = new List<string>();
+        foreach (var row in ((string)Db.Scalar("SELECT GROUP_CONCAT(CommercialRecord ORDER BY id) FROM Company_File WHERE CompanyID = @c", ("@c", id))).Split(','))
+        {
+            Assert.Matches("^" + id + "_\\d+_" + Regex.Escape(name) + "$", row);
+            records.Add(File.ReadAllText(Path.Combine(Root, "src/upload/company", row)));
+        }
+        Assert.Equal(["%PDF record", "%PDF record 2"], records);
+        var record = (string)Db.Scalar("SELECT MIN(CommercialRecord) FROM Company_File WHERE CompanyID = @c", ("@c", id));
         Assert.True(site.Html.Contains(record) && !site.Html.Contains("لا يوجد سيرة ذاتية للباحث عن العمل"));
 
         site.Post("StepNextButton");
         Assert.Equal("شركة النخبة", site.Text("txtCompanyName2"));
         Assert.Equal("جدة", site.Text("txtCity"));
+        site.Upload("FinishButton", "FileUpload_Logo", "logo.aspx", new byte[] { 60, 37 });   // a logo is an image
+        Assert.Contains("الشعار صورة jpg أو png", site.Html);
+        Assert.Empty(Directory.GetFiles(Path.Combine(Root, "src/upload/company/images"), id + "_*logo.aspx"));
         var logo = Db.Unique("logo") + ".png";
         site.Upload("FinishButton", "FileUpload_Logo", logo, new byte[] { 137, 80, 78, 71 });
-        Assert.Equal("شركة النخبة|خاصة|جدة|خالد محمد|40|" + logo,
-            Db.Scalar("SELECT CONCAT_WS('|', CompanyName, CompanyKind, City, ContactPreson, NumberSaudis, CompanyLogo) FROM Company WHERE CompanyID = @c", ("@c", id)));
-        Assert.True(File.Exists(Path.Combine(Root, "src/upload/company/images", logo)));
+        Assert.Matches("^شركة النخبة\\|خاصة\\|جدة\\|خالد محمد\\|40\\|" + id + "_\\d+_" + Regex.Escape(logo) + "$",
+            (string)Db.Scalar("SELECT CONCAT_WS('|', CompanyName, CompanyKind, City, ContactPreson, NumberSaudis, CompanyLogo) FROM Company WHERE CompanyID = @c", ("@c", id)));
+        Assert.True(File.Exists(Path.Combine(Root, "src/upload/company/images", ((string)Db.Scalar("SELECT CompanyLogo FROM Company WHERE CompanyID = @c", ("@c", id))))));
 
         // the stored data come back, and the record is listed and downloadable on step 3
         site.Get("/author/Company_data.aspx");
@@ -75,6 +92,7 @@ public class CompanyTests
     public void CompanyAddsJobAwaitingApprovalAndOthersAreTurnedAway()
     {
         var (site, id, _) = Company();
+        site.EditUserCookie("CompanyUser", 0);
         site.Get("/author/AddJob.aspx");
         var name = Db.Unique("مطور ");
         site.Post("btnSave", ("txtName", name), ("txtDescribe", "تطوير مواقع"), ("txtSalary", "9000"), ("txtTasks", "برمجة"), ("ddlCity", "الرياض"));
@@ -87,6 +105,15 @@ public class CompanyTests
         seeker.Login(email, "pass1234");
         seeker.Get("/author/AddJob.aspx");
         Assert.EndsWith("/errorPage.aspx", seeker.Url.AbsolutePath);
+
+        // the seeker posts the form (as a visitor's browser got it) straight back: no job is stored
+        var form = new Site();
+        form.Get("/author/AddJob.aspx");
+        foreach (Cookie cookie in seeker.Cookies.GetCookies(new Uri(Site.Root)))
+            form.Cookies.Add(new Uri(Site.Root), cookie);
+        var other = Db.Unique("مطور ");
+        form.Post("btnSave", ("txtName", other), ("txtDescribe", "تطوير"), ("txtSalary", "9000"), ("txtTasks", "برمجة"), ("ddlCity", "الرياض"));
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM Jobs2 WHERE Name = @n", ("@n", other)));
     }
 
     [Fact]
@@ -99,6 +126,7 @@ public class CompanyTests
 
         var name = Db.Unique("موظف");
         Db.Insert("INSERT INTO Employee (name, familyName, CompanyID) VALUES (@n, 'الأحمد', @c)", ("@n", name), ("@c", id));
+        site.EditUserCookie("CompanyUser", 0);
         site.Get("/TelviniaApp/c_pages/Index.aspx");
         Assert.Contains(name + " الأحمد", site.Html);
     }
@@ -117,13 +145,14 @@ public class CompanyTests
         var email = Db.Unique("app") + "@mail.example";
         var seekerId = Db.JobSeeker(email);
         var seeker = new Site();
+        seeker.Login(email, "pass1234");
         seeker.Get("/Registration/UploadCvs.aspx?id=" + seekerId);
         seeker.Upload("btnSaveCvs", "FileUpload", "cv.pdf", Encoding.ASCII.GetBytes("%PDF cv"));
-        seeker.Login(email, "pass1234");
         seeker.Get("/Pages/Jobs.aspx");
         Select(seeker, "GridView1", "HiddenField1", job);
         seeker.Post("btnApply");
 
+        company.EditUserCookie("CompanyUser", 0);
         void Open()
         {
             company.Get("/TelviniaApp/c_pages/View_Jobs.aspx");
@@ -133,9 +162,24 @@ public class CompanyTests
         Open();
         Assert.Equal("سارة", company.Text("lblFirstName"));
         Assert.Equal("الرياض", company.Text("lblCity"));
-        Assert.Contains(email.Split('.')[0] + ".pdf", company.Html);
+        Assert.Matches(Regex.Escape(email.Split('.')[0]) + "_\\d+\\.pdf", company.Html);
         company.Post("btnDownload");
         Assert.Equal("%PDF cv", company.Html);
+
+        // an applicant with no CV: the previous applicant's CVs are gone from the list
+        var bare = Db.JobSeeker(Db.Unique("bare") + "@mail.example");
+        Db.Insert("INSERT INTO Employment (CompanyID, JobSeekerID, JobID, Date) VALUES (@c, @s, @j, NOW())", ("@c", id), ("@s", bare), ("@j", job));
+        Open();
+        Select(company, "GridView_Jobseekers", "lbl_seekID", bare);
+        Assert.DoesNotMatch(Regex.Escape(email.Split('.')[0]) + "_\\d+\\.pdf", company.Html);
+
+        // the session ended before Accept: nothing is hired, the page opens again
+        Open();
+        foreach (Cookie cookie in company.Cookies.GetCookies(new Uri(Site.Root)))
+            cookie.Expired |= cookie.Name.Contains("SessionId");
+        company.Post("btnAccespt");
+        Assert.Equal(HttpStatusCode.OK, company.Status);
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM Employee WHERE JobSeekerID = @s", ("@s", seekerId)));
 
         Open();
         company.Post("btnAccespt");

@@ -40,12 +40,14 @@ public class EmployeeTests
         var (site, emp, company) = Employee();
         // the company's options: work from midnight to midnight, so any leave is overtime
         Db.Insert("INSERT INTO CompanyOption (CompanyID, AttandanceTime, LeaveTime) VALUES (@c, '00:00:00', '00:00:00')", ("@c", company));
+        // yesterday's arrival was never closed by a leave
+        Db.Insert("INSERT INTO Attandance (EmployeeID, CompanyID, Date, TimeAttandance, active) VALUES (@e, @c, CURDATE() - INTERVAL 1 DAY, '08:00:00', 1)", ("@e", emp), ("@c", company));
         site.Get("/TelviniaApp/empPages/Index.aspx");
         Assert.Equal(DateTime.Today.Day.ToString(), site.Text("lblDay"));
         Assert.Contains("disabled", Tag(site, "btnLeave"));
 
         site.Post("btnAttandance");
-        Assert.Matches(@"^\d\d:\d\d:\d\d\|-\d\d:\d\d:\d\d[.\d]*\|1$", (string)Today("TimeAttandance, Late, active", "Attandance", emp));
+        Assert.Matches(@"^\d\d:\d\d:\d\d\|\d\d:\d\d:\d\d[.\d]*\|1$", (string)Today("TimeAttandance, Late, active", "Attandance", emp));
         Assert.DoesNotContain("disabled", Tag(site, "btnLeave"));
 
         site.Post("btnLeave");
@@ -71,6 +73,7 @@ public class EmployeeTests
         Db.Insert("INSERT INTO Tasks2 (ProjectId, TaskName, Finish) VALUES (@p, 'برمجة', 0)", ("@p", project));
         Db.Insert("INSERT INTO EmployeeTask (EmployeeID, ProjectID, TotalTime, Finish) VALUES (@e, @p, '00:00:00', 0)", ("@e", emp), ("@p", project));
 
+        site.EditUserCookie("Employee", 0);
         site.Get("/TelviniaApp/empPages/Projects.aspx");
         CompanyTests.Select(site, "GridViewProjects", "HiddenField1", project);
         Assert.Contains("برمجة", site.Html);
@@ -81,6 +84,9 @@ public class EmployeeTests
         // what the page's script does: the page method closes the task, then btnSave is posted
         using var http = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) };
         var json = "{\"tk\":{\"TaskId\":" + task + ",\"Finish\":true,\"FinshTime\":\"01:30:00\",\"commentEmp\":\"تم التصميم\"}}";
+        using var stranger = new HttpClient { BaseAddress = new Uri(Site.Root) };   // not signed in: the task stays open
+        stranger.PostAsync("/TelviniaApp/empPages/Projects.aspx/ExecuteTasks_Projects", new StringContent(json, Encoding.UTF8, "application/json")).Wait();
+        Assert.Equal("0", Db.Scalar("SELECT CONCAT(Finish) FROM Tasks2 WHERE TaskId = @t", ("@t", task)));
         var answer = http.PostAsync("/TelviniaApp/empPages/Projects.aspx/ExecuteTasks_Projects", new StringContent(json, Encoding.UTF8, "application/json")).Result;
         Assert.True(answer.IsSuccessStatusCode, answer.Content.ReadAsStringAsync().Result);
         Assert.Equal("1|01:30:00|تم التصميم", Db.Scalar("SELECT CONCAT_WS('|', Finish, FinshTime, commentEmp) FROM Tasks2 WHERE TaskId = @t", ("@t", task)));
@@ -96,6 +102,7 @@ public class EmployeeTests
     public void EmployeeSendsMessagesWithAndWithoutFile()
     {
         var (site, emp, company) = Employee();
+        site.EditUserCookie("Employee", 0);
         site.Get("/TelviniaApp/empPages/Send_Message.aspx");
         site.PostBack("ddl_WhoToSend", "", ("ddl_WhoToSend", "1"));
         var text = Db.Unique("رسالة ");

@@ -22,8 +22,10 @@ public class JobSeekerTests
         VisitorTests.SelectJob(site, job);
         Assert.Equal(name, site.Text("lblJobName"));
         Assert.Equal(Db.Scalar("SELECT CompanyName FROM Company WHERE CompanyID = @c", ("@c", company)), site.Text("lblCompanyName"));
+        site.EditUserCookie("JobSeekerUser", SignedIn().id);
         site.Post("btnApply");
-        Assert.Equal("/Pages/Jobs.aspx", site.Url.AbsolutePath);
+        Assert.Equal("تم بنجاح التقدم للوظيفة", site.Text("lblSuccess"));   // shown, and the page's script goes back to the jobs
+        Assert.Contains("alert('تم بنجاح التقدم للوظيفة'); window.location.replace('../Pages/Jobs.aspx')", site.Html);
         Assert.Equal(1L, Applications());
 
         site.Get("/author/detailsJob.aspx");
@@ -37,6 +39,8 @@ public class JobSeekerTests
     {
         var (_, job, name) = VisitorTests.ApprovedJob();
         var (site, seeker) = SignedIn();
+        var (_, other) = SignedIn();
+        site.EditUserCookie("JobSeekerUser", other);
         Db.Scalar("UPDATE JobSeeker SET City = 'جدة' WHERE id = @id", ("@id", seeker));
         Db.Insert("INSERT INTO Employment (CompanyID, JobSeekerID, JobID, Date) SELECT CompanyID, @s, id, NOW() FROM Jobs2 WHERE id = @j", ("@s", seeker), ("@j", job));
         site.Get("/author/seekerSetting.aspx");
@@ -47,6 +51,7 @@ public class JobSeekerTests
         site.Post("btnUpdate", ("ddlCity", "الرياض"), ("txtFirstName", "منى"), ("txtFimalyName", "حسن"), ("txtAge", "30"), ("txtEducation", "ماجستير"), ("txtDepartment", "إدارة"),
             ("txtNumberofYearsExp", "5"), ("txtExprenice", "موارد بشرية"), ("txtArea", "العليا"), ("txtPhone", "0511111111"));
         Assert.Equal("منى|حسن|30|5|العليا|الرياض", Db.Scalar("SELECT CONCAT_WS('|', name, familyName, age, Experience_years, Area, City) FROM JobSeeker WHERE id = @id", ("@id", seeker)));
+        Assert.Equal("سارة", Db.Scalar("SELECT name FROM JobSeeker WHERE id = @id", ("@id", other)));
 
         var (fresh, _) = SignedIn();
         fresh.Get("/author/seekerSetting.aspx");
@@ -59,6 +64,7 @@ public class JobSeekerTests
         var (site, seeker) = SignedIn();
         object Stored(string message) => Db.Scalar("SELECT IFNULL(fileName, '-') FROM MessagesJobseekersManagement WHERE JobSeekerID = @s AND message = @m", ("@s", seeker), ("@m", message));
 
+        site.EditUserCookie("JobSeekerUser", SignedIn().id);
         site.Get("/author/sendMessage.aspx");
         site.Post("btnSaveMessage", ("txtMessage", "رسالة بلا ملف"));
         Assert.True(site.Shows("lblSuccess"));

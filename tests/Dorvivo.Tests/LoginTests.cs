@@ -44,7 +44,7 @@ public class LoginTests
     public void InactiveCompanyIsSentToActivation()
     {
         var email = Db.Unique("company") + "@mail.example";
-        var id = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code) VALUES ('خالد', @e, 'pass1234', 0, 0, 4321)", ("@e", email));
+        var id = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code) VALUES ('خالد', @e, @p, 0, 0, 4321)", ("@e", email), ("@p", Db.Pass1234));
         var site = new Site();
         site.Login(email, "pass1234", company: true);
         Assert.EndsWith("/author/ConfirmAccount.aspx?icom=" + id, site.Url.ToString());

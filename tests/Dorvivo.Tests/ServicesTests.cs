@@ -11,18 +11,21 @@ public class ServicesTests
     static readonly string ErrorsTxt = Path.Combine(AppContext.BaseDirectory, "../../../../../src/errors.txt");
 
     // a caller's call of an .asmx method (JSON unless told); the raw answer
-    static string Json(string path, string body, HttpContent content = null)
+    static string Json(string path, string body, HttpContent content = null, HttpClient caller = null, HttpStatusCode status = HttpStatusCode.OK)
     {
-        var response = Caller.PostAsync(path, content ?? new StringContent(body, Encoding.UTF8, "application/json")).Result;
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        var response = (caller ?? Caller).PostAsync(path, content ?? new StringContent(body, Encoding.UTF8, "application/json")).Result;
+        Assert.Equal(status, response.StatusCode);
         return response.Content.ReadAsStringAsync().Result;
     }
+
+    // a caller with a browser's cookies, as the chat's script calls
+    static HttpClient CallerOf(Site site) => new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }) { BaseAddress = new Uri(Site.Root) };
 
     // an active company and one of its employees (a hired job seeker), as the hiring leaves them
     static (int company, string companyEmail, int emp, string empEmail) CompanyWithEmployee()
     {
         var companyEmail = Db.Unique("chatco") + "@example.com";
-        var company = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, CompanyName) VALUES ('مدير', @e, 'pass1234', 1, 0, 'شركة')", ("@e", companyEmail));
+        var company = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, CompanyName) VALUES ('مدير', @e, @p, 1, 0, 'شركة')", ("@e", companyEmail), ("@p", Db.Pass1234));
         var empEmail = Db.Unique("chatem") + "@example.com";
         var seeker = Db.JobSeeker(empEmail);
         var emp = Db.Insert("INSERT INTO Employee (name, familyName, CompanyID, IdNumber, JobSeekerID) VALUES ('منى', 'سعد', @c, 1, @s)", ("@c", company), ("@s", seeker));
@@ -59,9 +62,15 @@ public class ServicesTests
         Assert.Contains($"var chatEmp = {emp}, chatCom = {company}, chatSender = {emp};", employee.Html);
         Assert.Contains("/TelviniaWebServices.asmx/", employee.Html);
 
-        // what the chat's script sends
+        // what the chat's script sends; no one sends in another's name, nor reads a chat not theirs
         var message = Db.Unique("رسالة ");
-        Json("/TelviniaWebServices.asmx/SendChat", $"{{\"chat\":{{\"EmpID\":{emp},\"CompanyID\":{company},\"SenderID\":{emp},\"message\":\"{message}\",\"sentTime\":\"10:15:00\",\"sentDate\":\"2030-1-2\"}}}}");
+        string Chat(int sender) => $"{{\"chat\":{{\"EmpID\":{emp},\"CompanyID\":{company},\"SenderID\":{sender},\"message\":\"{message}\",\"sentTime\":\"10:15:00\",\"sentDate\":\"2030-1-2\"}}}}";
+        var fromEmployee = CallerOf(employee);
+        Json("/TelviniaWebServices.asmx/SendChat", Chat(company), caller: fromEmployee, status: HttpStatusCode.Forbidden);
+        Json("/TelviniaWebServices.asmx/SendChat", Chat(emp), status: HttpStatusCode.Forbidden);
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM Chat_Emp_Com WHERE message = @m", ("@m", message)));
+        Json("/TelviniaWebServices.asmx/SendChat", Chat(emp), caller: fromEmployee);
+        Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}", status: HttpStatusCode.Forbidden);
 
         var co = new Site();
         co.Login(companyEmail, "pass1234", company: true);
@@ -69,7 +78,7 @@ public class ServicesTests
         Assert.Contains($"var chatEmp = 0, chatCom = {company}, chatSender = {company};", co.Html);
         Assert.Contains($"chatSetEmp({emp})", co.Html);   // the company picks the employee from its list
 
-        var text = Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}");
+        var text = Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}", caller: CallerOf(co));
         var list = System.Text.Json.JsonDocument.Parse(text.Substring(0, text.LastIndexOf(']') + 1)).RootElement;   // as the script cuts it
         var last = list[list.GetArrayLength() - 1];
         Assert.Equal(message, last.GetProperty("message").GetString());
@@ -80,32 +89,41 @@ public class ServicesTests
     [Fact]
     public void OverlappingChatPollsAllAnswerTheStoredMessage()
     {
-        var (company, _, emp, _) = CompanyWithEmployee();
+        var (company, _, emp, empEmail) = CompanyWithEmployee();
+        var employee = new Site();
+        employee.Login(empEmail, "pass1234");
         var message = Db.Unique("رسالة ");
         Db.Insert("INSERT INTO Chat_Emp_Com (EmpID, CompanyID, SenderID, message) VALUES (@e, @c, @c, @m)", ("@e", emp), ("@c", company), ("@m", message));
         // as open app pages poll it: several callers at once, three rounds
         var answers = Enumerable.Range(0, 24).AsParallel().WithDegreeOfParallelism(8)
-            .Select(_ => Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}")).ToList();
+            .Select(_ => Json("/TelviniaWebServices.asmx/GetChat", $"{{\"empID\":{emp},\"CompanyID\":{company}}}", caller: CallerOf(employee))).ToList();
         Assert.All(answers, answer => Assert.Contains(message, answer));
     }
 
     [Fact]
     public void AppPageCountsDownAndAPageWhoseSessionIsGoneGoesToLogin()
     {
-        var (_, companyEmail, _, _) = CompanyWithEmployee();
+        var (_, companyEmail, emp, _) = CompanyWithEmployee();
         var co = new Site();
         co.Login(companyEmail, "pass1234", company: true);
         var dates = Regex.Match(co.Html, "loginDate = '([^']+)', expressDate = '([^']+)'");
         Assert.Equal(TimeSpan.FromMinutes(60), DateTime.Parse(dates.Groups[2].Value) - DateTime.Parse(dates.Groups[1].Value));
         Assert.Contains("window.location.href = '/Login/Log_In.aspx'", co.Html);
 
-        // the same browser after its session ended: only the sign-in and User cookies are left
+        // the same browser after its session ended: the sign-in ticket brings the account back into a new session
         var later = new Site();
         foreach (Cookie cookie in co.Cookies.GetCookies(new Uri(Site.Root)))
             if (!cookie.Name.Contains("SessionId")) later.Cookies.Add(new Uri(Site.Root), new Cookie(cookie.Name, cookie.Value));
         later.Get("/TelviniaApp/c_pages/Index.aspx");
-        Assert.Equal("/Login/Log_In.aspx", later.Url.AbsolutePath);
-        Assert.True(later.Shows("btnLogin"));
+        Assert.Equal("/TelviniaApp/c_pages/Index.aspx", later.Url.AbsolutePath);
+        Assert.Contains($"chatSetEmp({emp})", later.Html);
+
+        // with the sign-in ticket gone too, only the User cookie is left: the page goes to login
+        var gone = new Site();
+        gone.Cookies.Add(new Uri(Site.Root), co.Cookies.GetCookies(new Uri(Site.Root))["User"]);
+        gone.Get("/TelviniaApp/c_pages/Index.aspx");
+        Assert.Equal("/Login/Log_In.aspx", gone.Url.AbsolutePath);
+        Assert.True(gone.Shows("btnLogin"));
 
         var visitor = new Site();   // never signed in: the auto-redirect control sends the app page to login
         visitor.Get("/TelviniaApp/c_pages/Index.aspx");
@@ -115,16 +133,23 @@ public class ServicesTests
     [Fact]
     public void EndingTheSessionClearsTheAccountsLoggedIn()
     {
+        object LoggedIn(int id) => Db.Scalar("SELECT logged_in FROM Company WHERE CompanyID = @id", ("@id", id));
         var (company, companyEmail, _, _) = CompanyWithEmployee();
+        var (other, otherEmail, _, _) = CompanyWithEmployee();
         var co = new Site();
         co.Login(companyEmail, "pass1234", company: true);
-        Assert.Equal(true, Db.Scalar("SELECT logged_in FROM Company WHERE CompanyID = @id", ("@id", company)));
-        // a User cookie naming no account, so that only Session_End (run by the sign-out's Session.Abandon) can clear the flag
-        co.Cookies.Add(new Uri(Site.Root), new Cookie("User", "Who=CompanyUser&id=none"));
+        var second = new Site();
+        second.Login(otherEmail, "pass1234", company: true);
+        Assert.Equal(true, LoggedIn(company));
+        // this session with the other company's sign-in ticket: the sign-out page clears the ticket's account,
+        // so only Session_End (run by the sign-out's Session.Abandon) can clear the session's
+        foreach (Cookie cookie in second.Cookies.GetCookies(new Uri(Site.Root)))
+            if (!cookie.Name.Contains("SessionId")) co.Cookies.Add(new Uri(Site.Root), new Cookie(cookie.Name, cookie.Value));
         co.Get("/SingOut/LogOut.aspx");
-        for (var i = 0; i < 20 && Db.Scalar("SELECT logged_in FROM Company WHERE CompanyID = @id", ("@id", company)) is true; i++)
+        for (var i = 0; i < 20 && LoggedIn(company) is true; i++)
             Thread.Sleep(250);
-        Assert.Equal(false, Db.Scalar("SELECT logged_in FROM Company WHERE CompanyID = @id", ("@id", company)));
+        Assert.Equal(false, LoggedIn(company));
+        Assert.Equal(false, LoggedIn(other));
     }
 
     [Fact]

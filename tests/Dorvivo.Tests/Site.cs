@@ -119,6 +119,9 @@ public class Site
 
     public bool Shows(string id) => Regex.IsMatch(Html, "id=\"[^\"]*" + Regex.Escape(id) + "\"");
 
+    // the plain User cookie, edited by the client to name another account (the site must go by the sign-in ticket)
+    public void EditUserCookie(string who, int id) => Cookies.Add(new Uri(Root), new Cookie("User", $"Who={who}&id={id}"));
+
     public string Login(string email, string password, bool company = false)
     {
         Get("/Login/Log_In.aspx");
@@ -149,7 +152,10 @@ public static class Db
     static int counter;
     public static string Unique(string prefix) => prefix + DateTime.Now.Ticks % 100000000 + Interlocked.Increment(ref counter);
 
-    public static int JobSeeker(string email, string password = "pass1234") =>
+    // "pass1234" as the site stores a password (PasswordHash: PBKDF2-SHA256, 100000 rounds, salt 00..0F)
+    public const string Pass1234 = "100000.AAECAwQFBgcICQoLDA0ODw==.iKnn0OQb8Zwqb/XHWhhv8ml9bLGS2Wbur1N+aiUkZ8s=";
+
+    public static int JobSeeker(string email) =>
         Insert("INSERT INTO JobSeeker (name, familyName, Email, PassWord, IdNumber, Experience_years, City, Active, logged_in) VALUES ('سارة', 'علي', @e, @p, @n, 2, 'الرياض', 1, 0)",
-            ("@e", email), ("@p", password), ("@n", DateTime.Now.Ticks % 10000000000 + Interlocked.Increment(ref counter)));
+            ("@e", email), ("@p", Pass1234), ("@n", DateTime.Now.Ticks % 10000000000 + Interlocked.Increment(ref counter)));
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 
 namespace Dorvivo.Tests;
@@ -8,8 +9,8 @@ public class VisitorTests
     internal static (int company, int job, string name) ApprovedJob()
     {
         var name = Db.Unique("وظيفة ");
-        var company = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code, CompanyName) VALUES ('مسؤول', @e, 'pass1234', 1, 0, 1234, @n)",
-            ("@e", Db.Unique("co") + "@example.com"), ("@n", Db.Unique("شركة ")));
+        var company = Db.Insert("INSERT INTO Company (ContactPreson, Email, PassWord, Active, logged_in, activation_Code, CompanyName) VALUES ('مسؤول', @e, @p, 1, 0, 1234, @n)",
+            ("@e", Db.Unique("co") + "@example.com"), ("@n", Db.Unique("شركة ")), ("@p", Db.Pass1234));
         var job = Db.Insert("INSERT INTO Jobs2 (CompanyID, Name, `Describe`, salary, tasks, city, date, Active, rejectManage, activeStr) VALUES (@c, @n, 'وصف', '5000', 'مهام', 'الرياض', NOW(), 1, 0, 'مفعلة')",
             ("@c", company), ("@n", name));
         return (company, job, name);
@@ -84,6 +85,8 @@ public class VisitorTests
         var id = Db.Scalar("SELECT id FROM JobSeeker WHERE Email = @e", ("@e", email));
         Assert.Equal("/Registration/UploadCvs.aspx?id=" + id, site.Url.PathAndQuery);
         Assert.Equal("حاسب", Db.Scalar("SELECT Specialization FROM JobSeeker WHERE id = @id", ("@id", id)));
+        site.Upload("btnSaveCvs", "FileUpload", "cv.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF"));   // the new seeker's CV
+        Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM CV WHERE JobSeekerID = @id", ("@id", id)));
     }
 
     [Fact]
@@ -108,6 +111,12 @@ public class VisitorTests
         Assert.Equal("/Pages/JobSeekers.aspx", site.Url.AbsolutePath);
         Assert.Matches("id=\"[^\"]*RegularExpressionValidator6\"[^>]*>كلمة المرور من 4 إلى 50 حرفا<", site.Html);
         Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM JobSeeker WHERE Email = @e", ("@e", shortPassword)));
+
+        site.Get("/Pages/JobSeekers.aspx");   // a national id that is not a number (the browser's check skipped)
+        site.Post("btnSaveData", SignUpFields(shortPassword, "abc"));
+        Assert.Equal(HttpStatusCode.OK, site.Status);
+        Assert.Matches("id=\"[^\"]*revNational_ID\"[^>]*>أدخل رقما<", site.Html);
+        Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM JobSeeker WHERE Email = @e", ("@e", shortPassword)));
     }
 
     [Fact]
@@ -115,16 +124,21 @@ public class VisitorTests
     {
         var prefix = Db.Unique("cv");
         var seeker = Db.JobSeeker(prefix + "@example.com");
-        var content = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 " + prefix);
         var site = new Site();
+        site.Login(prefix + "@example.com", "pass1234");
         site.Get("/Registration/UploadCvs.aspx?id=" + seeker);
-        site.Upload("btnSaveCvs", "FileUpload", "my cv.pdf", content);
-        var file = prefix + "@example.pdf";
-        Assert.Contains(file, site.Html);
-        Assert.Equal(file, Db.Scalar("SELECT FileName FROM CV WHERE JobSeekerID = @s", ("@s", seeker)));
-        var saved = Path.Combine(AppContext.BaseDirectory, "../../../../../src/upload/jobseeker", file);
-        Assert.Equal(content, File.ReadAllBytes(saved));
-        File.Delete(saved);
+        site.Upload("btnSaveCvs", "FileUpload", "my cv.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF first"));
+        site.Upload("btnSaveCvs", "FileUpload", "my cv.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF second"));   // a second CV keeps the first
+        var files = ((string)Db.Scalar("SELECT GROUP_CONCAT(FileName ORDER BY id) FROM CV WHERE JobSeekerID = @s", ("@s", seeker))).Split(',');
+        var folder = Path.Combine(AppContext.BaseDirectory, "../../../../../src/upload/jobseeker");
+        Assert.All(files, file => Assert.Matches("^" + Regex.Escape(prefix + "@example") + "_\\d+\\.pdf$", file));
+        Assert.All(files, file => Assert.Contains(file, site.Html));
+        Assert.Equal(["%PDF first", "%PDF second"], files.Select(file => File.ReadAllText(Path.Combine(folder, file))));
+
+        var visitor = new Site();   // another browser naming this seeker adds nothing to the seeker's CVs
+        visitor.Get("/Registration/UploadCvs.aspx?id=" + seeker);
+        visitor.Upload("btnSaveCvs", "FileUpload", "other.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF other"));
+        Assert.Equal(2L, Db.Scalar("SELECT COUNT(*) FROM CV WHERE JobSeekerID = @s", ("@s", seeker)));
     }
 
     [Fact]
@@ -160,18 +174,26 @@ public class VisitorTests
         object LoggedIn(int id) => Db.Scalar("SELECT logged_in FROM JobSeeker WHERE id = @id", ("@id", id));
         var email = Db.Unique("out") + "@example.com";
         var seeker = Db.JobSeeker(email);
+        var otherEmail = Db.Unique("other") + "@example.com";
+        var other = Db.JobSeeker(otherEmail);
+        new Site().Login(otherEmail, "pass1234");
         foreach (var page in new[] { "/SingOut/LogOut.aspx", "/Errors/ErrorPage.aspx" })
         {
             var site = new Site();
             site.Login(email, "pass1234");
             Assert.Equal(true, LoggedIn(seeker));
+            // a User cookie edited to name another account changes nothing: the sign-in ticket says who signs out
+            site.Cookies.Add(new Uri(Site.Root), new Cookie("User", "Who=JobSeekerUser&id=" + other));
             site.Get(page);
             Assert.Contains("window.location.replace('../Pages/default.aspx')", site.Html);
             Assert.Equal(false, LoggedIn(seeker));
+            Assert.Equal(true, LoggedIn(other));
             site.Get("/Login/Log_In.aspx");
             Assert.Equal("/Login/Log_In.aspx", site.Url.AbsolutePath); // no longer signed in
         }
         var visitor = new Site();
+        visitor.Get("/Errors/ErrorPage.aspx");   // a visitor, signed in or not, is sent home
+        Assert.Contains("window.location.replace('../Pages/default.aspx')", visitor.Html);
         visitor.Get("/relogin/errorUser.aspx");
         Assert.Contains("window.location.replace('../../Login/Log_In.aspx')", visitor.Html);
     }

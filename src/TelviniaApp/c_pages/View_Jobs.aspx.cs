@@ -203,6 +203,8 @@ namespace Dorvivo.TelviniaApp.c_pages
                 {
                     PanelMessageCV.Visible = true;
                     lblMessageCV.Text = "لا يوجد سيرة ذاتية للباحث عن العمل";
+                    GridView_Cvs.DataSource = dt;
+                    GridView_Cvs.DataBind();
                 }
             }
         }
@@ -249,12 +251,12 @@ namespace Dorvivo.TelviniaApp.c_pages
 
             int cid = 0;
 
-            if (int.TryParse(sID, out cid))
+            if (int.TryParse(sID, out cid) && Session["jobID"] != null && seeker != null)
             {
                 int jID = (int)Session["jobID"];
 
                 // get job from jobs table by jobID
-                Jobs2 job = db.Jobs2.Single(jjb => jjb.id == jID);
+                Jobs2 job = db.Jobs2.Single(jjb => jjb.id == jID && jjb.CompanyID == cid);
 
                 // set data to Employee object to send to SP to add it
                 emp.name = lblFirstName.Text;

@@ -90,7 +90,7 @@ namespace Dorvivo.TelviniaApp.empPages
 
                 a.TimeAttandance = x.ToString();
                 a.Date = DateTime.Now.Date;
-                var time = comAtt.AttandanceTime.Value - DateTime.Now.TimeOfDay;
+                var time = DateTime.Now.TimeOfDay - comAtt.AttandanceTime.Value;
                 a.Late = time.ToString();
 
                 db.Attandances.Add(a);
@@ -125,7 +125,7 @@ namespace Dorvivo.TelviniaApp.empPages
             TimeSpan dateEarly = new TimeSpan();
             TimeSpan dateAttandanceEmp = new TimeSpan();
 
-            var attandanceToday = db.Attandances.Single(empAtt => empAtt.EmployeeID == employee.id && empAtt.active == true);
+            var attandanceToday = db.Attandances.Single(empAtt => empAtt.EmployeeID == employee.id && empAtt.active == true && empAtt.Date == DateTime.Today.Date);
 
             var parse = TimeSpan.TryParse(attandanceToday.TimeAttandance, out dateAttandanceEmp);
 

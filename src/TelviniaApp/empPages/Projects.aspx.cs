@@ -122,6 +122,13 @@ namespace Dorvivo.TelviniaApp.empPages
         [WebMethod]
         public static void ExecuteTasks_Projects(Tasks2 tk)
         {
+            // only the signed-in employee who works on the task's project finishes it
+            HttpCookie myCookie = HttpContext.Current.Request.Cookies["User"];
+            int id = 0;
+            Db_Connection dbcon = new Db_Connection();
+            if (myCookie == null || myCookie.Values["Who"] != "Employee" || !int.TryParse(myCookie.Values["id"], out id)
+                || !dbcon.Tasks2.Any(tas => tas.TaskId == tk.TaskId && dbcon.EmployeeTasks.Any(empTask => empTask.EmployeeID == id && empTask.ProjectID == tas.ProjectId)))
+                return;
             SqlCommand command = new SqlCommand("updateTask", ConnectionDb.OpenConnection());
             command.CommandType = System.Data.CommandType.StoredProcedure;
 
@@ -131,8 +138,14 @@ namespace Dorvivo.TelviniaApp.empPages
             command.Parameters.AddWithValue("@FinshTime", tk.FinshTime);
             command.Parameters.AddWithValue("@commentEmp", tk.commentEmp);
 
-            command.ExecuteNonQuery();
-            ConnectionDb.CloseConnection();
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                ConnectionDb.CloseConnection();
+            }
         }
         private string GetExtension(string fileName)
         {

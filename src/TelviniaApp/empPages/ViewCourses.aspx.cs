@@ -44,9 +44,9 @@ namespace Dorvivo.TelviniaApp.empPages
                 HiddenField hf = (HiddenField)GridViewCourses.Rows[grd.DataItemIndex].FindControl("HiddenField1");
                 CourseModel model = new CourseModel();
                 model.CourseID = 0;
-                Session["CourseID"] = model.CourseID;
                 if (Int32.TryParse(hf.Value.ToString(), out model.CourseID))
                 {
+                    Session["CourseID"] = model.CourseID;
                     lblCourseId.Text = model.CourseID.ToString();
                     Cours c = db.Courses.Single(cur => cur.CourseID == model.CourseID);
                     txtCourseName.Text = c.name;
@@ -67,7 +67,7 @@ namespace Dorvivo.TelviniaApp.empPages
         {
             Response.Clear();
             Response.ContentType = "application/octet-stream";
-            Response.AppendHeader("Content-Disposition", "attachmentFile=" + e.CommandArgument);
+            Response.AppendHeader("Content-Disposition", "attachment; filename=" + e.CommandArgument);
             Response.BinaryWrite(new System.Net.WebClient().DownloadData(System.Configuration.ConfigurationManager.AppSettings["LessonsHost"] + e.CommandArgument));
             Response.End();
         }

@@ -64,6 +64,7 @@ namespace Dorvivo.TelviniaApp.empPages
                             db.SaveChanges();
                             lblSuccess.Text = "تم الأرسال بنجاح";
                             lblSuccess.Visible = true;
+                            lblError.Visible = false;
                         }
                         else
                         {
@@ -84,6 +85,7 @@ namespace Dorvivo.TelviniaApp.empPages
                         db.SaveChanges();
                         lblSuccess.Text = "تم الأرسال بنجاح";
                         lblSuccess.Visible = true;
+                        lblError.Visible = false;
                     }
 
                 }
@@ -118,6 +120,7 @@ namespace Dorvivo.TelviniaApp.empPages
                             db.SaveChanges();
                             lblSuccess.Text = "تم الأرسال بنجاح";
                             lblSuccess.Visible = true;
+                            lblError.Visible = false;
                         }
                         else
                         {

@@ -85,6 +85,7 @@ public class VisitorTests
         var id = Db.Scalar("SELECT id FROM JobSeeker WHERE Email = @e", ("@e", email));
         Assert.Equal("/Registration/UploadCvs.aspx?id=" + id, site.Url.PathAndQuery);
         Assert.Equal("حاسب", Db.Scalar("SELECT Specialization FROM JobSeeker WHERE id = @id", ("@id", id)));
+        Assert.Matches("^100000\\.[^.]+\\.[^.]+$", (string)Db.Scalar("SELECT PassWord FROM JobSeeker WHERE id = @id", ("@id", id)));   // kept hashed, not as typed
         site.Upload("btnSaveCvs", "FileUpload", "cv.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF"));   // the new seeker's CV
         Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM CV WHERE JobSeekerID = @id", ("@id", id)));
     }

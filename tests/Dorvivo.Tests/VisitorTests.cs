@@ -184,7 +184,7 @@ public class VisitorTests
             site.Login(email, "pass1234");
             Assert.Equal(true, LoggedIn(seeker));
             // a User cookie edited to name another account changes nothing: the sign-in ticket says who signs out
-            site.Cookies.Add(new Uri(Site.Root), new Cookie("User", "Who=JobSeekerUser&id=" + other));
+            site.EditUserCookie("JobSeekerUser", other);
             site.Get(page);
             Assert.Contains("window.location.replace('../Pages/default.aspx')", site.Html);
             Assert.Equal(false, LoggedIn(seeker));

@@ -10,11 +10,6 @@ namespace Dorvivo.Pages
 {
     public partial class _default : System.Web.UI.Page
     {
-        private sealed class JobModel
-        {
-            public int jobID = 0;
-        }
-
         public MainPage Master
         {
             get
@@ -65,10 +60,9 @@ namespace Dorvivo.Pages
                 {
                     GridViewRow grd    = GridView1.SelectedRow;
                     HiddenField f      = (HiddenField)GridView1.Rows[grd.DataItemIndex].FindControl("HiddenField1");
-                    JobModel model     = new JobModel();
-                    model.jobID        = int.Parse(f.Value.ToString());
+                    int jobID          = int.Parse(f.Value);
                     Db_Connection db   = new Db_Connection();
-                    Jobs2 cur          = db.Jobs2.SingleOrDefault(j => j.id == model.jobID);
+                    Jobs2 cur          = db.Jobs2.SingleOrDefault(j => j.id == jobID);
                     Session["this_job"] = cur;
                     Response.Redirect("~/author/detailsJob.aspx?tj=" + Session["this_job"]);
                     

@@ -9,11 +9,6 @@ namespace Dorvivo.Pages
 {
     public partial class Jobs : System.Web.UI.Page
     {
-        private sealed class JobModel
-        {
-            public int jobID = 0;
-        }
-
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -40,10 +35,9 @@ namespace Dorvivo.Pages
                 {
                     GridViewRow grd = GridView1.SelectedRow;
                     HiddenField f = (HiddenField)GridView1.Rows[grd.DataItemIndex].FindControl("HiddenField1");
-                    JobModel model = new JobModel();
-                    model.jobID = int.Parse(f.Value.ToString());
+                    int jobID = int.Parse(f.Value);
                     Db_Connection dc = new Db_Connection();
-                    Jobs2 job = dc.Jobs2.SingleOrDefault(j => j.id == model.jobID);
+                    Jobs2 job = dc.Jobs2.SingleOrDefault(j => j.id == jobID);
                     Session["this_job"] = job;
                     Response.Redirect("~/author/detailsJob.aspx?tj=" + Session["this_job"]);
                 }

@@ -10,11 +10,6 @@ namespace Dorvivo.TelviniaApp.empPages
 {
     public partial class ViewCourses : System.Web.UI.Page
     {
-        private sealed class CourseModel
-        {
-            public int CourseID = 0;
-        }
-
         protected void Page_Load(object sender, EventArgs e)
         {
             int id = 0;
@@ -42,17 +37,16 @@ namespace Dorvivo.TelviniaApp.empPages
                 Db_Connection db = new Db_Connection();
                 GridViewRow grd = GridViewCourses.SelectedRow;
                 HiddenField hf = (HiddenField)GridViewCourses.Rows[grd.DataItemIndex].FindControl("HiddenField1");
-                CourseModel model = new CourseModel();
-                model.CourseID = 0;
-                if (Int32.TryParse(hf.Value.ToString(), out model.CourseID))
+                int courseID = 0;
+                if (Int32.TryParse(hf.Value, out courseID))
                 {
-                    Session["CourseID"] = model.CourseID;
-                    lblCourseId.Text = model.CourseID.ToString();
-                    Cours c = db.Courses.Single(cur => cur.CourseID == model.CourseID);
+                    Session["CourseID"] = courseID;
+                    lblCourseId.Text = courseID.ToString();
+                    Cours c = db.Courses.Single(cur => cur.CourseID == courseID);
                     txtCourseName.Text = c.name;
                     txtDescribe.Text = c.subjects;
 
-                    List<AttachmentsCourse2> fileUpload = db.AttachmentsCourse2.Where(attach => attach.CourseID == model.CourseID).ToList();
+                    List<AttachmentsCourse2> fileUpload = db.AttachmentsCourse2.Where(attach => attach.CourseID == courseID).ToList();
                     GridViewFilesCourse.DataSource = fileUpload;
                     GridViewFilesCourse.DataBind();
 

@@ -30,7 +30,7 @@ namespace Dorvivo.TelviniaApp
                             {
                                 if (cookie.Values["Who"].Equals("CompanyUser"))
                                 {
-                                    this.id = int.Parse(cookie.Values["id"].ToString());
+                                    this.id = int.Parse(cookie.Values["id"]);
                                     this.company = conn.Companies.SingleOrDefault(com => com.CompanyID == this.id);
                                     Session["UserID"]   = company.CompanyID;
                                     Session["WhoUser"]  = "CompanyUser";
@@ -43,7 +43,7 @@ namespace Dorvivo.TelviniaApp
                                 }
                                 else if (cookie.Values["Who"].Equals("Employee"))
                                 {
-                                    this.id           = int.Parse(cookie.Values["id"].ToString());
+                                    this.id           = int.Parse(cookie.Values["id"]);
                                     this.employee     = conn.Employees.SingleOrDefault(emp => emp.id == this.id);
                                     Session["UserID"] = employee.id;
                                     Session["WhoUser"] = "Employee";

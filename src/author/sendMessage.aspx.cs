@@ -16,7 +16,7 @@ namespace Dorvivo.author
             HttpCookie myCookie = Request.Cookies["User"];
             if (myCookie != null)
             {
-                int.TryParse(myCookie.Values["id"].ToString(), out jobseekerID);
+                int.TryParse(myCookie.Values["id"], out jobseekerID);
             }
             //Check if don't have any cookie then redirect to the login page.
             else {

@@ -17,7 +17,7 @@ namespace Dorvivo.author
             int course_id = 0;
             if (int.TryParse(url_course_id, out course_id))
             {
-                Dorvivo.Model.Cours specific_course = db.Courses.SingleOrDefault(cur => cur.CourseID == course_id);
+                Cours specific_course = db.Courses.SingleOrDefault(cur => cur.CourseID == course_id);
                 if (specific_course == null)
                     Response.Redirect("~/author/Courses.aspx");
                 txtCourseName.Text = specific_course.name;

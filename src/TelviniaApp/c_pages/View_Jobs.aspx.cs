@@ -70,7 +70,7 @@ namespace Dorvivo.TelviniaApp.c_pages
 
             //selct jobID to companies table
             HiddenField hf = (HiddenField)GridViewJobs.Rows[row.DataItemIndex].FindControl("hf_jobID");
-            int jobID = int.Parse(hf.Value.ToString());
+            int jobID = int.Parse(hf.Value);
             Session["jobID"] = jobID;
 
             Db_Connection db = new Db_Connection();

@@ -26,7 +26,7 @@ namespace Dorvivo.TelviniaApp.empPages
             List<Projects2> prask = new List<Projects2>();
 
             List<EmployeeTask> empTaskList = new List<EmployeeTask>();
-            if (int.TryParse(myCookie.Values["id"].ToString(), out id))
+            if (int.TryParse(myCookie.Values["id"], out id))
             {
                 empTaskList = dbcon.EmployeeTasks.Where(empTk => empTk.EmployeeID == id).ToList();
                 if (empTaskList.Count > 0)
@@ -62,7 +62,7 @@ namespace Dorvivo.TelviniaApp.empPages
             HiddenField proID = (HiddenField)GridViewProjects.Rows[grid.DataItemIndex].FindControl("HiddenField1");
 
             /*---------convert the id of the project from string to int----*/
-            int projectID = int.Parse(proID.Value.ToString());
+            int projectID = int.Parse(proID.Value);
 
             lblProjectID.Text = projectID.ToString();
 
@@ -70,7 +70,7 @@ namespace Dorvivo.TelviniaApp.empPages
 
             /*--------this id from login page -------------*/
             HttpCookie myCookie = Request.Cookies["User"];
-            int id = int.Parse(myCookie.Values["id"].ToString());
+            int id = int.Parse(myCookie.Values["id"]);
 
             List<EmployeeTask> emplTask = dbConetion.EmployeeTasks.Where(empTask => empTask.EmployeeID == id
               && empTask.ProjectID == projectID).ToList();
@@ -113,7 +113,7 @@ namespace Dorvivo.TelviniaApp.empPages
             Label taskID = (Label)GridViewTasks.Rows[grid.DataItemIndex].FindControl("lbl_TaskID");
 
             int TaskID = 0;
-            if (int.TryParse(taskID.Text.ToString(), out TaskID))
+            if (int.TryParse(taskID.Text, out TaskID))
             {
                 Session["taskID"] = TaskID;
                 hf_taskID.Value = TaskID.ToString();
@@ -180,7 +180,7 @@ namespace Dorvivo.TelviniaApp.empPages
 
             HttpCookie myCookie = Request.Cookies["User"];
 
-            int.TryParse(myCookie.Values["id"].ToString(), out empid);
+            int.TryParse(myCookie.Values["id"], out empid);
 
                 
                 int proID = 0;
@@ -195,7 +195,7 @@ namespace Dorvivo.TelviniaApp.empPages
                     tasks_donenum = (double)prj.TasksDoneNum;
                     ++tasks_donenum;
 
-                    double numed = (double)(tasks_donenum / tasks_num * 100);
+                    double numed = tasks_donenum / tasks_num * 100;
                     int divNum = (int)numed;
 
                     string completion_Rate = divNum.ToString() + " % ";
@@ -322,7 +322,7 @@ namespace Dorvivo.TelviniaApp.empPages
                             {
                                 EmployeeTask empTaskItem = item;
 
-                                projectTaskList = dbcon.Tasks2.Where(tas => tas.ProjectId == (int)empTaskItem.ProjectID && tas.Finish == false).ToList();
+                                projectTaskList = dbcon.Tasks2.Where(tas => tas.ProjectId == empTaskItem.ProjectID && tas.Finish == false).ToList();
                             }
                         }
                         if (projectTaskList.Count > 0)

@@ -16,7 +16,7 @@ namespace Dorvivo.TelviniaApp.empPages
             HttpCookie c = Request.Cookies["User"];
             if (c != null)
             {
-                Int32.TryParse(c.Values["id"].ToString(), out empID);
+                Int32.TryParse(c.Values["id"], out empID);
             }
             else
             {

@@ -14,7 +14,7 @@ namespace Dorvivo.TelviniaApp.empPages
         {
             int id = 0;
             HttpCookie cookie = Request.Cookies["User"];
-            if (Int32.TryParse(cookie.Values["id"].ToString(), out id))
+            if (Int32.TryParse(cookie.Values["id"], out id))
             {
                     Attandance_Courses atCourse = new Attandance_Courses();
                     List<Attandance_Courses> userAttendCourses = new List<Attandance_Courses>();
@@ -71,7 +71,7 @@ namespace Dorvivo.TelviniaApp.empPages
             Attandance_Courses atCourse = new Attandance_Courses();
             int id = 0;
             HttpCookie cookie = Request.Cookies["User"];
-            if (Int32.TryParse(cookie.Values["id"].ToString(), out id))
+            if (Int32.TryParse(cookie.Values["id"], out id))
             {
                 atCourse.Attandance_Course = true;
                 atCourse.Benefits = txtUsefull.Text;

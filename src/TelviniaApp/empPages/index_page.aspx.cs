@@ -17,7 +17,7 @@ namespace Dorvivo.TelviniaApp.empPages
             int empId = 0 ;
             DateTime today = DateTime.Today.Date;
 
-            if (int.TryParse(user.Values["id"].ToString(), out empId))
+            if (int.TryParse(user.Values["id"], out empId))
             {
                 Employee emp = TelviniaDb_Context.Employees.Single(ee => ee.id == empId);
                 Company company = TelviniaDb_Context.Companies.Single(com => com.CompanyID == emp.CompanyID);
@@ -29,7 +29,7 @@ namespace Dorvivo.TelviniaApp.empPages
                     att.Date = today;
                     att.EmployeeID = empId;
                     att.TimeLeave = CurrentTime.ToString();
-                    TimeSpan today_diff = TimeSpan.Parse(CurrentTime.ToString()).Subtract( TimeSpan.Parse( lstAtt[0].TimeAttandance.ToString()));
+                    TimeSpan today_diff = CurrentTime.Subtract( TimeSpan.Parse( lstAtt[0].TimeAttandance));
                     att.Total_Mintues = (int)today_diff.TotalMinutes;
                     TimeSpan OverTime= new TimeSpan (0, 0, 0);
                     TimeSpan workHoure = new TimeSpan(Convert.ToInt32(company.NumberWorkHour),0,0);

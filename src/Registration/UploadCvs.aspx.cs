@@ -24,14 +24,13 @@ namespace Dorvivo.Registration
         protected void btnSaveCvs_Click(object sender, EventArgs e)
         {
             Db_Connection db = new Db_Connection();
-            JobSeeker jobseeker = new JobSeeker();
 
             string seekID = (string)Session["id"];
             int seeker = 0;
 
             if (Int32.TryParse(seekID, out seeker))
             {
-               jobseeker= db.JobSeekers.SingleOrDefault(jj => jj.id == seeker);
+               JobSeeker jobseeker= db.JobSeekers.SingleOrDefault(jj => jj.id == seeker);
 
                 //email
                 string[] chark = jobseeker.Email.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
@@ -86,7 +85,7 @@ namespace Dorvivo.Registration
                     if (extention_type == "")
                         return;
 
-                    string fileName = FileUpload.FileName.Replace(FileUpload.FileName, chark[0] + "_" + DateTime.Now.Ticks);
+                    string fileName = chark[0] + "_" + DateTime.Now.Ticks;
                     fileName = fileName + extention_type;
 
                     FileUpload.SaveAs(Server.MapPath("~/upload/jobseeker/" + fileName));

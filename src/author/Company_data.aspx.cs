@@ -215,7 +215,6 @@ namespace Dorvivo.author
                 {
                   
 
-                    string[] splitedEmail = txtEmail.Text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
                     // limit the file size to 4MB
                     if (FileUpload_Cr.FileBytes.Length < 4000000)
                     {
@@ -229,8 +228,7 @@ namespace Dorvivo.author
 
 
                         {
-                            string lblFileName = FileUpload_Cr.FileName;
-                            lblFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), companyId + "_" + DateTime.Now.Ticks);
+                            string lblFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), companyId + "_" + DateTime.Now.Ticks);
                             lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Cr.FileName));
                             FileUpload_Cr.SaveAs(Server.MapPath("~/upload/company/" + lblFileName));
                             Company_File cf = new Company_File();
@@ -312,9 +310,7 @@ namespace Dorvivo.author
                         {
                             if (FileUpload_Logo.FileName.Length >= 50)
                             {
-                                string[] splitedEmail = txtEmail.Text.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
-                                string lblFileName = FileUpload_Logo.FileName;
-                                lblFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), companyId + "_" + DateTime.Now.Ticks);
+                                string lblFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), companyId + "_" + DateTime.Now.Ticks);
                                 lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Logo.FileName));
                                 FileUpload_Logo.SaveAs(Server.MapPath("~/upload/company/images/" + lblFileName));
                                 company.CompanyLogo = lblFileName;

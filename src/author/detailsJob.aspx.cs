@@ -59,7 +59,6 @@ namespace Dorvivo.author
                 HttpCookie userCookie = Request.Cookies["User"];
                 if (userCookie != null)
                 {
-                    string Type_URL_Site = userCookie.Values["Who"].ToString();
                     string Url_Seeker = userCookie.Values["id"];
                     int jobseekerID = 0;
                     if (int.TryParse(Url_Seeker, out jobseekerID))

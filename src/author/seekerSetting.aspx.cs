@@ -19,7 +19,6 @@ namespace Dorvivo.author
             {
                 if (Url_TypeSite == "JobSeekerUser")
                 {
-                    JobSeeker job_seeker_logIn = new JobSeeker();
                     Db_Connection db = new Db_Connection();
                     List<Jobs2> job_apply_user = new List<Jobs2>();
                     //get the id for job seeker that logined in site.
@@ -28,7 +27,7 @@ namespace Dorvivo.author
 
                     if (int.TryParse(ID_jobseek_URL, out jobseekerID))
                     {
-                        job_seeker_logIn = db.JobSeekers.SingleOrDefault(ee => ee.id == jobseekerID);
+                        JobSeeker job_seeker_logIn = db.JobSeekers.SingleOrDefault(ee => ee.id == jobseekerID);
                         txtFirstName.Text = job_seeker_logIn.name;
                         txtFimalyName.Text = job_seeker_logIn.familyName;
                         txtEducation.Text = job_seeker_logIn.Educational_Qualification;
@@ -56,8 +55,7 @@ namespace Dorvivo.author
                         var Jobs_seeker_apply = db.Employments.Where(em => em.JobSeekerID == jobseekerID).ToList();
                         foreach (var item in Jobs_seeker_apply)
                         {
-                            Jobs2 apply_job = new Jobs2();
-                            apply_job = db.Jobs2.SingleOrDefault(jj => jj.id == item.JobID);
+                            Jobs2 apply_job = db.Jobs2.SingleOrDefault(jj => jj.id == item.JobID);
                             job_apply_user.Add(apply_job);
                         }
 

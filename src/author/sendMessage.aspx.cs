@@ -37,9 +37,6 @@ namespace Dorvivo.author
                     {
 
                         HttpPostedFile file1 = FileUpload.PostedFile;
-                        string fileName1 = Path.GetFileName(file1.FileName);
-                        string fileExtention1 = Path.GetExtension(fileName1);
-                        int fileSize1 = file1.ContentLength;
                         Stream fs = file1.InputStream;
                         fs.Position = 0;
                         BinaryReader br = new BinaryReader(fs);

@@ -79,11 +79,9 @@ namespace Dorvivo.TelviniaApp.c_pages
                                       Where(xx => xx.EmployeeID == null).ToList();
 
             List<JobSeeker> seekers = new List<JobSeeker>();
-            JobSeeker seeker = new JobSeeker();
-
             foreach (Employment item in empl)
             {
-                seeker = db.JobSeekers.Single(see => see.id == item.JobSeekerID);
+                JobSeeker seeker = db.JobSeekers.Single(see => see.id == item.JobSeekerID);
                 // to check jobSeeker not hire if it is return null
                 if (seeker.EmployeeID == null)
                 {
@@ -212,27 +210,25 @@ namespace Dorvivo.TelviniaApp.c_pages
         private string GetFileTypeByExtension(string extension)
         {
 
-            string type = "";
-
             // Convert to lower case
             extension = extension.ToLower();
 
             switch (extension)
             {
                 case ".doc":
-                    return type = "Office Word Document 2003";
+                    return "Office Word Document 2003";
                 case ".docx":
-                    return type = "Office Word Document 2007 or higher";
+                    return "Office Word Document 2007 or higher";
                 case ".pdf":
-                    return type = "Adobe Reader";
+                    return "Adobe Reader";
                 case ".jpeg":
-                    return type = "Image jpeg or jpg";
+                    return "Image jpeg or jpg";
                 case ".jpg":
-                    return type = "Image jpeg or jpg";
+                    return "Image jpeg or jpg";
                 case ".png":
-                    return type = "Image png";
+                    return "Image png";
             }
-            return type;
+            return "";
         }
 
         protected void btnAccespt_Click(object sender, EventArgs e)

@@ -19,8 +19,6 @@ namespace Dorvivo.TelviniaApp.empPages
 
             lblTime.Text = DateTime.Now.ToShortTimeString();
 
-            Attandance a = new Attandance();
-
             if (!this.IsPostBack)
             {
 
@@ -46,7 +44,6 @@ namespace Dorvivo.TelviniaApp.empPages
                 }
 
                 var todayList = db.Attandances.Where(dat => dat.Date == DateTime.Today.Date && dat.EmployeeID == empid && dat.active == false).ToList();
-                var emp = db.Attandances.Any(dat => dat.Date == DateTime.Today.Date && dat.EmployeeID == empid &&  dat.active == false );
 
 
                 if (todayList.Count > 0)
@@ -64,8 +61,6 @@ namespace Dorvivo.TelviniaApp.empPages
         {
             Db_Connection db = new Db_Connection();
             Attandance a = new Attandance();
-
-            HttpCookie myCookie = Request.Cookies["User"];
 
             int empid = 0;
 

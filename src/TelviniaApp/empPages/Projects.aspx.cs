@@ -21,20 +21,17 @@ namespace Dorvivo.TelviniaApp.empPages
             int id = 0;
 
             Db_Connection dbcon = new Db_Connection();
-            EmployeeTask employeeTask = new EmployeeTask();
             HttpCookie myCookie = Request.Cookies["User"];
             List<Projects2> prask = new List<Projects2>();
 
-            List<EmployeeTask> empTaskList = new List<EmployeeTask>();
             if (int.TryParse(myCookie.Values["id"], out id))
             {
-                empTaskList = dbcon.EmployeeTasks.Where(empTk => empTk.EmployeeID == id).ToList();
+                List<EmployeeTask> empTaskList = dbcon.EmployeeTasks.Where(empTk => empTk.EmployeeID == id).ToList();
                 if (empTaskList.Count > 0)
                 {
                     foreach (var item in empTaskList)
                     {
-                        Projects2 project = new Projects2();
-                        project = dbcon.Projects2.Where(proj => proj.ProjectID == item.ProjectID && proj.Finish == false
+                        Projects2 project = dbcon.Projects2.Where(proj => proj.ProjectID == item.ProjectID && proj.Finish == false
                                                      && proj.ForView == true).SingleOrDefault();
                         if (project != null)
                         {
@@ -75,10 +72,9 @@ namespace Dorvivo.TelviniaApp.empPages
             List<EmployeeTask> emplTask = dbConetion.EmployeeTasks.Where(empTask => empTask.EmployeeID == id
               && empTask.ProjectID == projectID).ToList();
 
-            List<Tasks2> tasksList = new List<Tasks2>();
             if (emplTask.Count > 0)
             {
-                tasksList = dbConetion.Tasks2.Where(tas => tas.ProjectId == projectID && tas.Finish == false).ToList();
+                List<Tasks2> tasksList = dbConetion.Tasks2.Where(tas => tas.ProjectId == projectID && tas.Finish == false).ToList();
                 if (tasksList.Count > 0)
                 {
                     GridViewTasks.DataSource = tasksList;
@@ -150,30 +146,28 @@ namespace Dorvivo.TelviniaApp.empPages
         private string GetExtension(string fileName)
         {
             string ext = Path.GetExtension(fileName);
-            string extType = "";
             switch (ext.ToLower())
             {
                 case ".doc":
-                    return extType = ".doc";
+                    return ".doc";
                 case ".docx":
-                    return extType = ".docx";
+                    return ".docx";
                 case ".pdf":
-                    return extType = ".pdf";
+                    return ".pdf";
                 case ".jpeg":
-                    return extType = ".jpeg";
+                    return ".jpeg";
                 case ".jpg":
-                    return extType = ".jpg";
+                    return ".jpg";
                 case ".png":
-                    return extType = ".png";
+                    return ".png";
             }
-            return extType;
+            return "";
         }
         protected void btnSave_Click(object sender, EventArgs e)
         {
             /*------------for counting the number of projects Done---------*/
             double tasks_num = 0;
             double tasks_donenum = 0;
-            decimal rateProject = 0;
 
              Db_Connection dbcon = new Db_Connection();
             int empid = 0;
@@ -201,12 +195,10 @@ namespace Dorvivo.TelviniaApp.empPages
                     string completion_Rate = divNum.ToString() + " % ";
 
                     char[] delimiterChars = { ':' };
-                    string[] time = new string[3];
-                    TimeSpan TotalTime = new TimeSpan();
+                    string[] time;
+                    TimeSpan TotalTime;
                     TimeSpan TotalTimeProject = new TimeSpan();
 
-
-                    List<Tasks2> tskListAfter = new List<Tasks2>();
 
                 int hours = 0;
                 int min = 0;
@@ -220,15 +212,13 @@ namespace Dorvivo.TelviniaApp.empPages
                     prj.Completion_Rate = completion_Rate;
                     prj.Update_Columns_Projects(prj);
                     /*check num of tasks*/
-                        tskListAfter = dbcon.Tasks2.Where(tt => tt.ProjectId == proID && tt.Finish == true).ToList();
+                        List<Tasks2> tskListAfter = dbcon.Tasks2.Where(tt => tt.ProjectId == proID && tt.Finish == true).ToList();
 
                         if (tskListAfter.Count > 0)
                         {
                             foreach (Tasks2 item in tskListAfter)
                             {
-                                Tasks2 taskFinish = item;
-
-                                time = taskFinish.FinshTime.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
+                                time = item.FinshTime.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
                                 TotalTime = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), Convert.ToInt32(time[2]));
                                 hours +=  TotalTimeProject.Hours + TotalTime.Hours;
                                 min +=  TotalTimeProject.Minutes + TotalTime.Minutes;
@@ -247,17 +237,13 @@ namespace Dorvivo.TelviniaApp.empPages
                         empTaskList.updateEmployeeTask(empTaskList);
 
 
-                        List<EmployeeTask> employeeTaskFinish = new List<EmployeeTask>();
-                        EmployeeTask emp=new EmployeeTask();
-
                         List<Projects2> projectListr = new List<Projects2>();
-                        employeeTaskFinish = dbcon.EmployeeTasks.Where(empTk => empTk.EmployeeID == empid).ToList();
+                        List<EmployeeTask> employeeTaskFinish = dbcon.EmployeeTasks.Where(empTk => empTk.EmployeeID == empid).ToList();
                         if (employeeTaskFinish.Count > 0)
                         {
                             foreach (var item in employeeTaskFinish)
                             {
-                                Projects2 project = new Projects2();
-                                project = dbcon.Projects2.Where(proj => proj.ProjectID == item.ProjectID && proj.Finish == false
+                                Projects2 project = dbcon.Projects2.Where(proj => proj.ProjectID == item.ProjectID && proj.Finish == false
                                                              && proj.ForView == true).SingleOrDefault();
                                 if (project !=null)
                                 {
@@ -283,17 +269,13 @@ namespace Dorvivo.TelviniaApp.empPages
                     prj.Completion_Rate = completion_Rate;
                     prj.Update_Taskdone_Rate_Project(prj);
 
-                        List<Tasks2> tasksAfterTaskFinish = new List<Tasks2>();
-
-                        tasksAfterTaskFinish = dbcon.Tasks2.Where(tt => tt.ProjectId == proID && tt.Finish == true).ToList();
+                        List<Tasks2> tasksAfterTaskFinish = dbcon.Tasks2.Where(tt => tt.ProjectId == proID && tt.Finish == true).ToList();
 
                         if (tasksAfterTaskFinish.Count > 0)
                         {
                             foreach (Tasks2 item in tasksAfterTaskFinish)
                             {
-                                Tasks2 taskFinish = item;
-
-                                time = taskFinish.FinshTime.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
+                                time = item.FinshTime.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
                                 TotalTime = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), Convert.ToInt32(time[2]));
                                 hours += TotalTimeProject.Hours + TotalTime.Hours;
                                 min +=  TotalTimeProject.Minutes + TotalTime.Minutes;
@@ -311,18 +293,14 @@ namespace Dorvivo.TelviniaApp.empPages
                         perTaskTotalTime.updateEmployeeTask(perTaskTotalTime);
 
 
-                        List<EmployeeTask> employeeTask = new List<EmployeeTask>();
-
-                        employeeTask = dbcon.EmployeeTasks.Where(empTask => empTask.EmployeeID == empid && empTask.ProjectID == proID).ToList();
+                        List<EmployeeTask> employeeTask = dbcon.EmployeeTasks.Where(empTask => empTask.EmployeeID == empid && empTask.ProjectID == proID).ToList();
                         
                         List<Tasks2> projectTaskList = new List<Tasks2>();
                         if (employeeTask.Count > 0)
                         {
                             foreach (EmployeeTask item in employeeTask)
                             {
-                                EmployeeTask empTaskItem = item;
-
-                                projectTaskList = dbcon.Tasks2.Where(tas => tas.ProjectId == empTaskItem.ProjectID && tas.Finish == false).ToList();
+                                projectTaskList = dbcon.Tasks2.Where(tas => tas.ProjectId == item.ProjectID && tas.Finish == false).ToList();
                             }
                         }
                         if (projectTaskList.Count > 0)
@@ -352,8 +330,6 @@ namespace Dorvivo.TelviniaApp.empPages
 
                 foreach (var item in employeeTotalTime)
                 {
-                     timeSpan = new TimeSpan();
-
                     TimeSpan.TryParse(item.TotalTime, out timeSpan);
                     TotalWorkTime += timeSpan;
 

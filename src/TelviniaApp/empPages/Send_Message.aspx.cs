@@ -42,9 +42,6 @@ namespace Dorvivo.TelviniaApp.empPages
                         {
                             HttpPostedFile uploadfile = FileUpload.PostedFile;
 
-                            string filename = Path.GetFileName(uploadfile.FileName);
-                            string contenttype = Path.GetExtension(filename);
-                            int filesize = uploadfile.ContentLength;
                             Stream stream = uploadfile.InputStream;
                             stream.Position = 0;
 
@@ -97,9 +94,6 @@ namespace Dorvivo.TelviniaApp.empPages
                         {
                             HttpPostedFile uploadfile = FileUpload.PostedFile;
 
-                            string filename = Path.GetFileName(uploadfile.FileName);
-                            string contenttype = Path.GetExtension(filename);
-                            int filesize = uploadfile.ContentLength;
                             Stream stream = uploadfile.InputStream;
                             stream.Position = 0;
 

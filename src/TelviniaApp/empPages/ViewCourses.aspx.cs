@@ -17,8 +17,7 @@ namespace Dorvivo.TelviniaApp.empPages
             if (Int32.TryParse(cookie.Values["id"], out id))
             {
                     Attandance_Courses atCourse = new Attandance_Courses();
-                    List<Attandance_Courses> userAttendCourses = new List<Attandance_Courses>();
-                    userAttendCourses = atCourse.GetCourses(id);
+                    List<Attandance_Courses> userAttendCourses = atCourse.GetCourses(id);
                     if (userAttendCourses.Count > 0)
                     {
                         GridViewCourses.DataSource = userAttendCourses;
@@ -83,9 +82,7 @@ namespace Dorvivo.TelviniaApp.empPages
                 atCourse.updateAttandanceCourses(atCourse);
             }
 
-            Attandance_Courses atCours = new Attandance_Courses();
-            List<Attandance_Courses> userAttCourses = new List<Attandance_Courses>();
-            userAttCourses = atCours.GetCourses(id);
+            List<Attandance_Courses> userAttCourses = atCourse.GetCourses(id);
             if (userAttCourses.Count > 0)
             {
                 GridViewCourses.DataSource = userAttCourses;

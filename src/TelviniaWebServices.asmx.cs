@@ -57,23 +57,23 @@ namespace Dorvivo
             cmd.Parameters.AddWithValue("@EmpID", empID);
             cmd.Parameters.AddWithValue("@CompanyID", CompanyID);
 
-            List<Chat_Emp_Com> c = new List<Chat_Emp_Com>();
+            List<Chat_Emp_Com> chats = new List<Chat_Emp_Com>();
 
             SqlDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {
-                Chat_Emp_Com p = new Chat_Emp_Com();
-                p.message = dr["message"].ToString();
-                p.CompanyID = Convert.ToInt32( dr ["CompanyID"].ToString());
-                p.EmpID = Convert.ToInt32(dr["EmpID"].ToString());
-                p.Sender = dr["Sender"].ToString();
-                p.sentDate = dr["sentDate"].ToString();
-                p.sentTime = dr["sentTime"].ToString();
-                c.Add(p);
+                Chat_Emp_Com chatMessage = new Chat_Emp_Com();
+                chatMessage.message = dr["message"].ToString();
+                chatMessage.CompanyID = Convert.ToInt32( dr ["CompanyID"].ToString());
+                chatMessage.EmpID = Convert.ToInt32(dr["EmpID"].ToString());
+                chatMessage.Sender = dr["Sender"].ToString();
+                chatMessage.sentDate = dr["sentDate"].ToString();
+                chatMessage.sentTime = dr["sentTime"].ToString();
+                chats.Add(chatMessage);
 
             }
-            JavaScriptSerializer serializerdevice = new JavaScriptSerializer();
-            Context.Response.Write(serializerdevice.Serialize(c));
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            Context.Response.Write(serializer.Serialize(chats));
             ConnectionDb.CloseConnection();
         
         }

@@ -62,8 +62,8 @@ namespace Dorvivo.Pages
                     HiddenField f      = (HiddenField)GridView1.Rows[grd.DataItemIndex].FindControl("HiddenField1");
                     int jobID          = int.Parse(f.Value);
                     Db_Connection db   = new Db_Connection();
-                    Jobs2 cur          = db.Jobs2.SingleOrDefault(j => j.id == jobID);
-                    Session["this_job"] = cur;
+                    Jobs2 job          = db.Jobs2.SingleOrDefault(j => j.id == jobID);
+                    Session["this_job"] = job;
                     Response.Redirect("~/author/detailsJob.aspx?tj=" + Session["this_job"]);
                     
                 }

@@ -19,7 +19,7 @@ namespace Dorvivo.Pages
         protected void btnSaveData_Click(object sender, EventArgs e)
         {
             bool answerEmail = CheckEmail(txtEmail.Text);
-            JobSeeker job = new JobSeeker();
+            JobSeeker seeker = new JobSeeker();
             Int64 idnNumber;
             Int64.TryParse(txtNational_ID.Text, out idnNumber);
             if (Page.IsValid)
@@ -30,47 +30,47 @@ namespace Dorvivo.Pages
                     if (answerEmail)
                     {
                         Db_Connection db = new Db_Connection();
-                        job.name = txtFirstName.Text;
-                        job.familyName = txtFimalyName.Text;
-                        job.Educational_Qualification = txtEducation.Text;
-                        job.Specialization = txtDepartment.Text;
-                        job.Experience_years = Int32.Parse(txtNumberofYearsExp.Text);
-                        job.Field_experience = txtExprenice.Text;
-                        job.City = ddlCity.SelectedItem.Text;
-                        job.Area = txtArea.Text;
-                        job.Phone = txtPhone.Text;
-                        job.logged_in = false;
-                        job.Favorite_Jobs = txtChooseJobs.Text;
-                        job.about_me = txtabout_me.Text;
-                        job.languages = txtLanguages.Text;
-                        job.IdNumber = Convert.ToInt64(txtNational_ID.Text);
+                        seeker.name = txtFirstName.Text;
+                        seeker.familyName = txtFimalyName.Text;
+                        seeker.Educational_Qualification = txtEducation.Text;
+                        seeker.Specialization = txtDepartment.Text;
+                        seeker.Experience_years = Int32.Parse(txtNumberofYearsExp.Text);
+                        seeker.Field_experience = txtExprenice.Text;
+                        seeker.City = ddlCity.SelectedItem.Text;
+                        seeker.Area = txtArea.Text;
+                        seeker.Phone = txtPhone.Text;
+                        seeker.logged_in = false;
+                        seeker.Favorite_Jobs = txtChooseJobs.Text;
+                        seeker.about_me = txtabout_me.Text;
+                        seeker.languages = txtLanguages.Text;
+                        seeker.IdNumber = Convert.ToInt64(txtNational_ID.Text);
                         if (radioBtnYes.Checked)
                         {
-                            job.special_reqire = true;
+                            seeker.special_reqire = true;
                         }
 
                         if (radioBtnNo.Checked)
                         {
-                            job.special_reqire = false;
+                            seeker.special_reqire = false;
                         }
 
-                        job.PassWord = PasswordHash.Hash(txtPassWord.Text);
-                        job.Email = txtEmail.Text;
+                        seeker.PassWord = PasswordHash.Hash(txtPassWord.Text);
+                        seeker.Email = txtEmail.Text;
 
-                        job.Active = true;
+                        seeker.Active = true;
 
 
-                        db.JobSeekers.Add(job);
+                        db.JobSeekers.Add(seeker);
                         db.SaveChanges();
 
-                        hf_id.Value = job.id.ToString();
+                        hf_id.Value = seeker.id.ToString();
                         hf_Email.Value = txtEmail.Text;
-                        Session["id"] = job.id.ToString();
+                        Session["id"] = seeker.id.ToString();
 
                         lblErrorEmail.Visible = false;
 
                         // redirectTo uploadcvs
-                        Response.Redirect("~/Registration/UploadCvs.aspx?id=" + job.id);
+                        Response.Redirect("~/Registration/UploadCvs.aspx?id=" + seeker.id);
 
 
 

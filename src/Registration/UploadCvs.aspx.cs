@@ -26,14 +26,14 @@ namespace Dorvivo.Registration
             Db_Connection db = new Db_Connection();
 
             string seekID = (string)Session["id"];
-            int seeker = 0;
+            int seekerID = 0;
 
-            if (Int32.TryParse(seekID, out seeker))
+            if (Int32.TryParse(seekID, out seekerID))
             {
-               JobSeeker jobseeker= db.JobSeekers.SingleOrDefault(jj => jj.id == seeker);
+               JobSeeker jobseeker= db.JobSeekers.SingleOrDefault(jj => jj.id == seekerID);
 
                 //email
-                string[] chark = jobseeker.Email.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] emailParts = jobseeker.Email.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 
                 if (FileUpload.HasFile)
                 {
@@ -85,7 +85,7 @@ namespace Dorvivo.Registration
                     if (extention_type == "")
                         return;
 
-                    string fileName = chark[0] + "_" + DateTime.Now.Ticks;
+                    string fileName = emailParts[0] + "_" + DateTime.Now.Ticks;
                     fileName = fileName + extention_type;
 
                     FileUpload.SaveAs(Server.MapPath("~/upload/jobseeker/" + fileName));

@@ -13,12 +13,12 @@ namespace Dorvivo.SingOut
         {
             HttpCookie cookie = Request.Cookies["User"];
             string id = cookie == null ? null : cookie.Values["id"];
-            string user = cookie == null ? null : cookie.Values["Who"];
+            string who = cookie == null ? null : cookie.Values["Who"];
 
             FormsAuthentication.SignOut();
             Session.Abandon();
 
-            ConnectionDb.LogOut(user, id);
+            ConnectionDb.LogOut(who, id);
 
 
             ScriptManager.RegisterClientScriptBlock(this, this.Page.GetType(), "clientScript", "setTimeout(function() { window.location.replace('../Pages/default.aspx') });", true);

@@ -37,8 +37,8 @@ namespace Dorvivo.TelviniaApp
                                     Session["UserName"] = company.ContactPreson;
                                     Session["user"]     = company;
 
-                                    List<Employee> L_emp = conn.Employees.Where(ee => ee.CompanyID == this.id).ToList();
-                                    ListView1.DataSource = L_emp;
+                                    List<Employee> employees = conn.Employees.Where(ee => ee.CompanyID == this.id).ToList();
+                                    ListView1.DataSource = employees;
                                     ListView1.DataBind();
                                 }
                                 else if (cookie.Values["Who"].Equals("Employee"))

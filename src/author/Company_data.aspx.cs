@@ -228,11 +228,11 @@ namespace Dorvivo.author
 
 
                         {
-                            string lblFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), companyId + "_" + DateTime.Now.Ticks);
-                            lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Cr.FileName));
-                            FileUpload_Cr.SaveAs(Server.MapPath("~/upload/company/" + lblFileName));
+                            string crFileName = FileUpload_Cr.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Cr.FileName), companyId + "_" + DateTime.Now.Ticks);
+                            crFileName = Path.GetFileName(crFileName + GetExtension(FileUpload_Cr.FileName));
+                            FileUpload_Cr.SaveAs(Server.MapPath("~/upload/company/" + crFileName));
                             Company_File cf = new Company_File();
-                            cf.CommercialRecord = lblFileName;
+                            cf.CommercialRecord = crFileName;
                             cf.CompanyID = companyId;
                             db.Company_File.Add(cf);
                             db.SaveChanges();
@@ -310,10 +310,10 @@ namespace Dorvivo.author
                         {
                             if (FileUpload_Logo.FileName.Length >= 50)
                             {
-                                string lblFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), companyId + "_" + DateTime.Now.Ticks);
-                                lblFileName = Path.GetFileName(lblFileName + GetExtension(FileUpload_Logo.FileName));
-                                FileUpload_Logo.SaveAs(Server.MapPath("~/upload/company/images/" + lblFileName));
-                                company.CompanyLogo = lblFileName;
+                                string logoFileName = FileUpload_Logo.FileName.Replace(System.IO.Path.GetFileName(FileUpload_Logo.FileName), companyId + "_" + DateTime.Now.Ticks);
+                                logoFileName = Path.GetFileName(logoFileName + GetExtension(FileUpload_Logo.FileName));
+                                FileUpload_Logo.SaveAs(Server.MapPath("~/upload/company/images/" + logoFileName));
+                                company.CompanyLogo = logoFileName;
 
 
                             }

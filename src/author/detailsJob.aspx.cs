@@ -35,11 +35,11 @@ namespace Dorvivo.author
 
         protected void Page_Error(object sender, EventArgs e)
         {
-            Exception ex1 = Server.GetLastError();
-            if (ex1 != null)
+            Exception ex = Server.GetLastError();
+            if (ex != null)
             {
                 //log
-                Logger.Log(ex1);
+                Logger.Log(ex);
                 Server.ClearError();
                 Server.Transfer("~/Errors/ErrorPage.aspx");
             }
@@ -50,7 +50,7 @@ namespace Dorvivo.author
         protected void btnApply_Click(object sender, EventArgs e)
         {
             lblerror.Visible = false; 
-            JobSeeker zero = new JobSeeker();
+            JobSeeker seeker = new JobSeeker();
             Db_Connection db = new Db_Connection();
             try
             {
@@ -59,11 +59,11 @@ namespace Dorvivo.author
                 HttpCookie userCookie = Request.Cookies["User"];
                 if (userCookie != null)
                 {
-                    string Url_Seeker = userCookie.Values["id"];
+                    string strSeekerId = userCookie.Values["id"];
                     int jobseekerID = 0;
-                    if (int.TryParse(Url_Seeker, out jobseekerID))
+                    if (int.TryParse(strSeekerId, out jobseekerID))
                     {
-                        zero = db.JobSeekers.SingleOrDefault(se => se.id == jobseekerID);
+                        seeker = db.JobSeekers.SingleOrDefault(se => se.id == jobseekerID);
 
                     }
                     lblerror.Visible = false;
@@ -71,7 +71,7 @@ namespace Dorvivo.author
                     employment.CompanyID = job.CompanyID;
                     employment.Date = DateTime.Now.Date;
                     employment.JobID = job.id;
-                    employment.JobSeekerID = zero.id;
+                    employment.JobSeekerID = seeker.id;
                     //check make sure that the jobs2 are't was apply[cannot apply 2 times for jobs2]
                     var isApply = db.Employments.Where(emp => emp.JobSeekerID == employment.JobSeekerID
                                && emp.JobID == job.id).ToList();

@@ -13,19 +13,19 @@ namespace Dorvivo.author
         protected void Page_Load(object sender, EventArgs e)
         {
             HttpCookie myCookie = Request.Cookies["User"];
-            string Url_TypeSite = myCookie == null ? null : myCookie.Values["Who"];
+            string userType = myCookie == null ? null : myCookie.Values["Who"];
 
             if (!IsPostBack)
             {
-                if (Url_TypeSite == "JobSeekerUser")
+                if (userType == "JobSeekerUser")
                 {
                     Db_Connection db = new Db_Connection();
                     List<Jobs2> job_apply_user = new List<Jobs2>();
                     //get the id for job seeker that logined in site.
-                    string ID_jobseek_URL = myCookie.Values["id"];
+                    string strSeekerId = myCookie.Values["id"];
                     int jobseekerID = 0;
 
-                    if (int.TryParse(ID_jobseek_URL, out jobseekerID))
+                    if (int.TryParse(strSeekerId, out jobseekerID))
                     {
                         JobSeeker job_seeker_logIn = db.JobSeekers.SingleOrDefault(ee => ee.id == jobseekerID);
                         txtFirstName.Text = job_seeker_logIn.name;

@@ -36,19 +36,19 @@ namespace Dorvivo.author
                     if (FileUpload.FileBytes.Length < 4000000)
                     {
 
-                        HttpPostedFile file1 = FileUpload.PostedFile;
-                        Stream fs = file1.InputStream;
+                        HttpPostedFile file = FileUpload.PostedFile;
+                        Stream fs = file.InputStream;
                         fs.Position = 0;
                         BinaryReader br = new BinaryReader(fs);
-                        byte[] byteee = br.ReadBytes((Int32)fs.Length);
+                        byte[] fileBytes = br.ReadBytes((Int32)fs.Length);
                         newMessage.active = false;
                         newMessage.JobSeekerID = jobseekerID;
                         newMessage.dateSent = DateTime.Now.Date;
-                        newMessage.fileName = file1.FileName;
+                        newMessage.fileName = file.FileName;
                         newMessage.message = txtMessage.Text;
                         newMessage.sender = "jobseeker";
                         newMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
-                        newMessage.uploadFile = byteee;
+                        newMessage.uploadFile = fileBytes;
                         db.MessagesJobseekersManagements.Add(newMessage);
                         db.SaveChanges();
                         lblSuccess.Text = "تم الأرسال بنجاح";

@@ -49,10 +49,10 @@ namespace CSASPNETAutoRedirectLoginPage.UserControl
             if (WhoUser == "JobSeekerUser")
             {
 
-                JobSeeker OBJ = new JobSeeker();
-                OBJ.id = int.Parse(UserID);
-                OBJ.logged_in = false;
-                OBJ.UpdateLogged(OBJ);
+                JobSeeker jobSeeker = new JobSeeker();
+                jobSeeker.id = int.Parse(UserID);
+                jobSeeker.logged_in = false;
+                jobSeeker.UpdateLogged(jobSeeker);
             }
             else if (WhoUser == "Employee")
             {
@@ -60,17 +60,17 @@ namespace CSASPNETAutoRedirectLoginPage.UserControl
                 int empID = int.Parse(UserID);
                 Employee emp = db.Employees.SingleOrDefault(empl => empl.id == empID);
 
-                JobSeeker OBJ = new JobSeeker();
-                OBJ.id = emp.JobSeekerID.Value;
-                OBJ.logged_in = false;
-                OBJ.UpdateLogged(OBJ);
+                JobSeeker jobSeeker = new JobSeeker();
+                jobSeeker.id = emp.JobSeekerID.Value;
+                jobSeeker.logged_in = false;
+                jobSeeker.UpdateLogged(jobSeeker);
             }
             else if (WhoUser == "CompanyUser")
             {
-                Company OBJCom = new Company();
-                OBJCom.CompanyID = int.Parse(UserID);
-                OBJCom.logged_in = false;
-                OBJCom.UpdateLogged(OBJCom);
+                Company company = new Company();
+                company.CompanyID = int.Parse(UserID);
+                company.logged_in = false;
+                company.UpdateLogged(company);
             }
         }
         }

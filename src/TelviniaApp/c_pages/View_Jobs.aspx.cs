@@ -75,11 +75,11 @@ namespace Dorvivo.TelviniaApp.c_pages
 
             Db_Connection db = new Db_Connection();
 
-            var empl = db.Employments.Where(ee => ee.JobID == jobID).
+            var employments = db.Employments.Where(ee => ee.JobID == jobID).
                                       Where(xx => xx.EmployeeID == null).ToList();
 
             List<JobSeeker> seekers = new List<JobSeeker>();
-            foreach (Employment item in empl)
+            foreach (Employment item in employments)
             {
                 JobSeeker seeker = db.JobSeekers.Single(see => see.id == item.JobSeekerID);
                 // to check jobSeeker not hire if it is return null

@@ -81,9 +81,9 @@ namespace Dorvivo.TelviniaApp.empPages
 
                 a.CompanyID = employee.CompanyID;
 
-                var x = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
+                var timeNow = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 
-                a.TimeAttandance = x.ToString();
+                a.TimeAttandance = timeNow.ToString();
                 a.Date = DateTime.Now.Date;
                 var time = DateTime.Now.TimeOfDay - comAtt.AttandanceTime.Value;
                 a.Late = time.ToString();
@@ -114,7 +114,7 @@ namespace Dorvivo.TelviniaApp.empPages
 
             TimeSpan dateLeaveEmp = comAtt.LeaveTime.Value;
 
-            var dateLeaveEmp1 = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
+            var timeNow = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
 
             TimeSpan dateOver = new TimeSpan();
             TimeSpan dateEarly = new TimeSpan();
@@ -126,27 +126,27 @@ namespace Dorvivo.TelviniaApp.empPages
 
             if (parse == true)
             {
-                var by1 = dateLeaveEmp1 - dateAttandanceEmp;
+                var workTime = timeNow - dateAttandanceEmp;
 
 
-                int hoursOver = by1.Hours;
-                if (by1.Minutes >= 30)
-                    hoursOver = by1.Hours + 1;
+                int hoursOver = workTime.Hours;
+                if (workTime.Minutes >= 30)
+                    hoursOver = workTime.Hours + 1;
                 else
-                    hoursOver = by1.Hours;
+                    hoursOver = workTime.Hours;
 
-                if (dateLeaveEmp1 >= dateLeaveEmp)
+                if (timeNow >= dateLeaveEmp)
                 {
-                    dateOver = dateLeaveEmp1.Subtract(dateLeaveEmp);
+                    dateOver = timeNow.Subtract(dateLeaveEmp);
                     
-                    attandanceEmp.leaveEmp(empid, DateTime.Now.Date, dateLeaveEmp1.ToString(), dateOver.ToString(), hoursOver, dateEarly);
+                    attandanceEmp.leaveEmp(empid, DateTime.Now.Date, timeNow.ToString(), dateOver.ToString(), hoursOver, dateEarly);
                 }
                 else
                 {
 
-                    dateEarly = dateLeaveEmp.Subtract(dateLeaveEmp1);
+                    dateEarly = dateLeaveEmp.Subtract(timeNow);
                     
-                    attandanceEmp.leaveEmp(empid, DateTime.Now.Date, dateLeaveEmp1.ToString(), dateOver.ToString(), hoursOver,dateEarly);
+                    attandanceEmp.leaveEmp(empid, DateTime.Now.Date, timeNow.ToString(), dateOver.ToString(), hoursOver,dateEarly);
 
                 }
 

@@ -22,7 +22,7 @@ namespace Dorvivo.TelviniaApp.empPages
 
             Db_Connection dbcon = new Db_Connection();
             HttpCookie myCookie = Request.Cookies["User"];
-            List<Projects2> prask = new List<Projects2>();
+            List<Projects2> projects = new List<Projects2>();
 
             if (int.TryParse(myCookie.Values["id"], out id))
             {
@@ -35,10 +35,10 @@ namespace Dorvivo.TelviniaApp.empPages
                                                      && proj.ForView == true).SingleOrDefault();
                         if (project != null)
                         {
-                            prask.Add(project);
+                            projects.Add(project);
                         }
                     }
-                    GridViewProjects.DataSource = prask;
+                    GridViewProjects.DataSource = projects;
                     GridViewProjects.DataBind();
                     GridViewProjects.Visible = true;
                     Panel_projects.Visible = false;
@@ -55,11 +55,11 @@ namespace Dorvivo.TelviniaApp.empPages
         }
         protected void GridViewProjects_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var grid = GridViewProjects.SelectedRow;/*----object from projects----*/
-            HiddenField proID = (HiddenField)GridViewProjects.Rows[grid.DataItemIndex].FindControl("HiddenField1");
+            var row = GridViewProjects.SelectedRow;/*----object from projects----*/
+            HiddenField hf = (HiddenField)GridViewProjects.Rows[row.DataItemIndex].FindControl("HiddenField1");
 
             /*---------convert the id of the project from string to int----*/
-            int projectID = int.Parse(proID.Value);
+            int projectID = int.Parse(hf.Value);
 
             lblProjectID.Text = projectID.ToString();
 
@@ -105,8 +105,8 @@ namespace Dorvivo.TelviniaApp.empPages
         {
             Panel3.Visible = true;
 
-            var grid = GridViewTasks.SelectedRow;
-            Label taskID = (Label)GridViewTasks.Rows[grid.DataItemIndex].FindControl("lbl_TaskID");
+            var row = GridViewTasks.SelectedRow;
+            Label taskID = (Label)GridViewTasks.Rows[row.DataItemIndex].FindControl("lbl_TaskID");
 
             int TaskID = 0;
             if (int.TryParse(taskID.Text, out TaskID))
@@ -229,12 +229,12 @@ namespace Dorvivo.TelviniaApp.empPages
 
 
                         }
-                        EmployeeTask empTaskList = new EmployeeTask();
-                        empTaskList.ProjectID = proID;
-                        empTaskList.EmployeeID = empid;
-                        empTaskList.TotalTime = TotalTimeProject.ToString();
-                        empTaskList.Finish = true;
-                        empTaskList.updateEmployeeTask(empTaskList);
+                        EmployeeTask finishedTask = new EmployeeTask();
+                        finishedTask.ProjectID = proID;
+                        finishedTask.EmployeeID = empid;
+                        finishedTask.TotalTime = TotalTimeProject.ToString();
+                        finishedTask.Finish = true;
+                        finishedTask.updateEmployeeTask(finishedTask);
 
 
                         List<Projects2> projectListr = new List<Projects2>();

@@ -13,10 +13,10 @@ namespace Dorvivo.TelviniaApp.empPages
         public int empID = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
-            HttpCookie c = Request.Cookies["User"];
-            if (c != null)
+            HttpCookie cookie = Request.Cookies["User"];
+            if (cookie != null)
             {
-                Int32.TryParse(c.Values["id"], out empID);
+                Int32.TryParse(cookie.Values["id"], out empID);
             }
             else
             {
@@ -27,8 +27,8 @@ namespace Dorvivo.TelviniaApp.empPages
         protected void btnSaveMessage_Click(object sender, EventArgs e)
         {
 
-            MessagesCompanyEmploye m = new MessagesCompanyEmploye();
-            MessagesEmployeeManagement mm = new MessagesEmployeeManagement();
+            MessagesCompanyEmploye companyMessage = new MessagesCompanyEmploye();
+            MessagesEmployeeManagement managementMessage = new MessagesEmployeeManagement();
             Db_Connection db = new Db_Connection();
             int comId = db.Employees.Single(emps => emps.id == empID).CompanyID;
 
@@ -46,18 +46,18 @@ namespace Dorvivo.TelviniaApp.empPages
                             stream.Position = 0;
 
                             BinaryReader binaryreader = new BinaryReader(stream);
-                            byte[] FileDetails = binaryreader.ReadBytes((Int32)stream.Length);
+                            byte[] fileBytes = binaryreader.ReadBytes((Int32)stream.Length);
 
-                            mm.active = false;
-                            mm.EmpID = empID;
-                            mm.dateSent = DateTime.Now.Date;
-                            mm.fileName = uploadfile.FileName;
-                            mm.message = txtMessage.Text;
-                            mm.sender = "employee";
-                            mm.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
-                            mm.uploadFile = FileDetails;
+                            managementMessage.active = false;
+                            managementMessage.EmpID = empID;
+                            managementMessage.dateSent = DateTime.Now.Date;
+                            managementMessage.fileName = uploadfile.FileName;
+                            managementMessage.message = txtMessage.Text;
+                            managementMessage.sender = "employee";
+                            managementMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                            managementMessage.uploadFile = fileBytes;
 
-                            db.MessagesEmployeeManagements.Add(mm);
+                            db.MessagesEmployeeManagements.Add(managementMessage);
                             db.SaveChanges();
                             lblSuccess.Text = "تم الأرسال بنجاح";
                             lblSuccess.Visible = true;
@@ -71,14 +71,14 @@ namespace Dorvivo.TelviniaApp.empPages
                     }
                     else
                     {
-                        mm.active = false;
-                        mm.EmpID = empID;
-                        mm.dateSent = DateTime.Now.Date;
-                        mm.message = txtMessage.Text;
-                        mm.sender = "employee";
-                        mm.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                        managementMessage.active = false;
+                        managementMessage.EmpID = empID;
+                        managementMessage.dateSent = DateTime.Now.Date;
+                        managementMessage.message = txtMessage.Text;
+                        managementMessage.sender = "employee";
+                        managementMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
 
-                        db.MessagesEmployeeManagements.Add(mm);
+                        db.MessagesEmployeeManagements.Add(managementMessage);
                         db.SaveChanges();
                         lblSuccess.Text = "تم الأرسال بنجاح";
                         lblSuccess.Visible = true;
@@ -98,19 +98,19 @@ namespace Dorvivo.TelviniaApp.empPages
                             stream.Position = 0;
 
                             BinaryReader binaryreader = new BinaryReader(stream);
-                            byte[] FileDetails = binaryreader.ReadBytes((Int32)stream.Length);
+                            byte[] fileBytes = binaryreader.ReadBytes((Int32)stream.Length);
 
-                            m.active = false;
-                            m.ComID = comId;
-                            m.EmpID = empID;
-                            m.dateSent = DateTime.Now.Date;
-                            m.fileName = uploadfile.FileName;
-                            m.message = txtMessage.Text;
-                            m.sender = "employee";
-                            m.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
-                            m.uploadFile = FileDetails;
+                            companyMessage.active = false;
+                            companyMessage.ComID = comId;
+                            companyMessage.EmpID = empID;
+                            companyMessage.dateSent = DateTime.Now.Date;
+                            companyMessage.fileName = uploadfile.FileName;
+                            companyMessage.message = txtMessage.Text;
+                            companyMessage.sender = "employee";
+                            companyMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                            companyMessage.uploadFile = fileBytes;
 
-                            db.MessagesCompanyEmployes.Add(m);
+                            db.MessagesCompanyEmployes.Add(companyMessage);
                             db.SaveChanges();
                             lblSuccess.Text = "تم الأرسال بنجاح";
                             lblSuccess.Visible = true;
@@ -124,15 +124,15 @@ namespace Dorvivo.TelviniaApp.empPages
                     }
                     else
                     {
-                        m.active = false;
-                        m.EmpID = empID;
-                        m.ComID = comId;
-                        m.dateSent = DateTime.Now.Date;
-                        m.message = txtMessage.Text;
-                        m.sender = "employee";
-                        m.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
+                        companyMessage.active = false;
+                        companyMessage.EmpID = empID;
+                        companyMessage.ComID = comId;
+                        companyMessage.dateSent = DateTime.Now.Date;
+                        companyMessage.message = txtMessage.Text;
+                        companyMessage.sender = "employee";
+                        companyMessage.timeSent = DateTime.Now.TimeOfDay.Hours + ":" + DateTime.Now.TimeOfDay.Minutes;
 
-                        db.MessagesCompanyEmployes.Add(m);
+                        db.MessagesCompanyEmployes.Add(companyMessage);
                         db.SaveChanges();
                         lblSuccess.Text = "تم الأرسال بنجاح";
                         lblSuccess.Visible = true;

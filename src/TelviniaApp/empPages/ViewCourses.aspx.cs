@@ -41,15 +41,15 @@ namespace Dorvivo.TelviniaApp.empPages
                 {
                     Session["CourseID"] = courseID;
                     lblCourseId.Text = courseID.ToString();
-                    Cours c = db.Courses.Single(cur => cur.CourseID == courseID);
-                    txtCourseName.Text = c.name;
-                    txtDescribe.Text = c.subjects;
+                    Cours course = db.Courses.Single(cur => cur.CourseID == courseID);
+                    txtCourseName.Text = course.name;
+                    txtDescribe.Text = course.subjects;
 
-                    List<AttachmentsCourse2> fileUpload = db.AttachmentsCourse2.Where(attach => attach.CourseID == courseID).ToList();
-                    GridViewFilesCourse.DataSource = fileUpload;
+                    List<AttachmentsCourse2> attachments = db.AttachmentsCourse2.Where(attach => attach.CourseID == courseID).ToList();
+                    GridViewFilesCourse.DataSource = attachments;
                     GridViewFilesCourse.DataBind();
 
-                    ListView1.DataSource = fileUpload;
+                    ListView1.DataSource = attachments;
                     ListView1.DataBind();
 
                     Panel_viewControls.Visible = true;

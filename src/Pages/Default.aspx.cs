@@ -10,7 +10,7 @@ namespace Dorvivo.Pages
 {
     public partial class _default : System.Web.UI.Page
     {
-        public MainPage Master
+        public new MainPage Master
         {
             get
             {
